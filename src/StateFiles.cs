@@ -1,0 +1,155 @@
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+
+/// <summary>
+/// To read and write lists to file.
+/// </summary>
+public sealed class StateFiles
+{
+    /// <summary>
+    /// To save a list of files or folders to a .bin file.
+    /// </summary>
+    public static void SaveArray(object[] settings)
+    {
+        SaveFileDialog sfd = new SaveFileDialog();
+        sfd.Title = fg.dc("U2F2ZSBMaXN0Li4u");
+        sfd.Filter = fg.dc("Q29tbW9uIExpc3QgZmlsZXMgKC5iaW4pfCouYmlufEFsbCBGaWxlcyAoKi4qKXwqLio=");
+
+        if (sfd.ShowDialog() == DialogResult.OK)
+        {
+            Stream stream = File.Open(sfd.FileName, FileMode.Create);
+            BinaryFormatter bformatter = new BinaryFormatter();
+            bformatter.Serialize(stream, settings);
+            stream.Close();
+        }
+    }
+
+    /// <summary>
+    /// To load a list that was saved to a .bin file.
+    /// </summary>
+    public static object[] LoadArray()
+    {
+        OpenFileDialog ofd = new OpenFileDialog();
+        ofd.Title = fg.dc("TG9hZCBMaXN0Li4u");
+        ofd.Filter = fg.dc("Q29tbW9uIExpc3QgZmlsZXMgKC5iaW4pfCouYmlufEFsbCBGaWxlcyAoKi4qKXwqLio=");
+
+        if (ofd.ShowDialog() == DialogResult.OK)
+        {
+            object[] objs;
+            Stream stream = File.Open(ofd.FileName, FileMode.Open);
+            BinaryFormatter bformatter = new BinaryFormatter();
+            objs = (object[])bformatter.Deserialize(stream);
+            stream.Close();
+            return objs;
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// To save filters.
+    /// </summary>
+    public static void SaveSnapshot(object[] filters)
+    {
+        SaveFileDialog sfd = new SaveFileDialog();
+        sfd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
+        sfd.Title = fg.dc("U2F2ZSBmaWx0ZXIgcHJlc2V0Li4u");
+
+        if (sfd.ShowDialog() == DialogResult.OK)
+        {
+            Stream stream = File.Open(sfd.FileName, FileMode.Create);
+            BinaryFormatter bformatter = new BinaryFormatter();
+            bformatter.Serialize(stream, filters);
+            stream.Close();
+        }
+    }
+
+    /// <summary>
+    /// To open filters.
+    /// </summary>
+    public static object[] LoadSnapshot()
+    {
+        OpenFileDialog ofd = new OpenFileDialog();
+        ofd.Title = fg.dc("TG9hZCBzYXZlZCBmaWx0ZXIgcHJlc2V0Li4u");
+        ofd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
+
+        if (ofd.ShowDialog() == DialogResult.OK)
+        {
+            object[] objs;
+            Stream stream = File.Open(ofd.FileName, FileMode.Open);
+            BinaryFormatter bformatter = new BinaryFormatter();
+            objs = (object[])bformatter.Deserialize(stream);
+            stream.Close();
+            return objs;
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// To save the tag handlers to a .bin file.
+    /// </summary>
+    public static void SaveListViews(ListView audioTagHanldersListView, ListView pictureTagHandlerListView)
+    {
+        if (audioTagHanldersListView.Items.Count > 0 || pictureTagHandlerListView.Items.Count > 0)
+        {
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Title = fg.dc("U2F2ZSBUYWcgSGFuZGxlclBhaXJzLi4u");
+            sfd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
+
+            object[] audio = new object[audioTagHanldersListView.Items.Count];
+            object[] picture = new object[pictureTagHandlerListView.Items.Count];
+
+            for (int i = 0; i < audioTagHanldersListView.Items.Count; i++)
+            {
+                audio[i] = audioTagHanldersListView.Items[i].Tag;
+            }
+
+            for (int i = 0; i < pictureTagHandlerListView.Items.Count; i++)
+            {
+                picture[i] = ((ItemRecord)pictureTagHandlerListView.Items[i]).zc();
+            }
+
+            if (sfd.ShowDialog() == DialogResult.OK)
+            {
+                Stream stream = File.Open(sfd.FileName, FileMode.Create);
+                BinaryFormatter bformatter = new BinaryFormatter();
+                bformatter.Serialize(stream, new object[] { audio, picture });
+                stream.Close();
+            }
+        }
+        else
+        {
+            AppHelpers.ShowInfo(fg.dc("Tm8gdGFnIGhhbmRsZXJzIHRvIHNhdmUh"));
+        }
+    }
+
+    /// <summary>
+    /// To load a list of tag handler pairs that was saved to a .bin file.
+    /// </summary>
+    public static void LoadListViews(ListView audioTagHanldersListView, ListView pictureTagHandlerListView)
+    {
+        OpenFileDialog ofd = new OpenFileDialog();
+        ofd.Title = fg.dc("TG9hZCBUYWcgSGFuZGxlclBhaXJzLi4u");
+        ofd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
+
+        audioTagHanldersListView.Items.Clear();
+        pictureTagHandlerListView.Items.Clear();
+
+        if (ofd.ShowDialog() == DialogResult.OK)
+        {
+            Stream stream = File.Open(ofd.FileName, FileMode.Open);
+            BinaryFormatter bformatter = new BinaryFormatter();
+            object[] objs = (object[])bformatter.Deserialize(stream);
+            stream.Close();
+
+            AppHelpers.AddDroppedFiles((object[])objs[0], audioTagHanldersListView);
+
+            foreach (object obj in ((object[])objs[1]))
+            {
+                RuleItemBuilder.AddRuleItem(obj, pictureTagHandlerListView);
+            }
+        }
+    }
+} // StateFiles klass

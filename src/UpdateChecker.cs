@@ -1,0 +1,53 @@
+using System;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.IO;
+using System.Net;
+
+/// <summary>
+/// Checks in the background whether a newer version is available.
+/// </summary>
+public sealed class UpdateChecker
+{
+    public UpdateChecker()
+    {
+        Thread threadchekForUpdates = new Thread(entry);
+        threadchekForUpdates.Start();
+    }
+
+    void entry()
+    {
+        string url = @"http://downloads.example/feeds/downloads/basic";
+        string username = "YOUR_USERNAME";
+        string password = "YOUR_PASSWORD";
+        string authHeaderValue = string.Format("{0}:{1}", username, password);
+
+        authHeaderValue = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(authHeaderValue));
+        try
+        {
+            WebRequest request = WebRequest.Create(url);
+            request.Headers.Add("Authorization", "Basic " + authHeaderValue);
+
+            WebResponse response = request.GetResponse();
+
+            StreamReader reader = new StreamReader(response.GetResponseStream());
+
+            string result = reader.ReadToEnd();
+
+            string yearNewVersion = result.Substring(result.IndexOf("<subtitle>") + 9, result.IndexOf("</subtitle>") - 9 - result.IndexOf("<subtitle>"));
+            string txt = result.Substring(result.IndexOf("/project/downloads/PelnoRo_Setup_") + 13, result.IndexOf(".exe</id>") - 13 - result.IndexOf("/project/downloads/PelnoRo_Setup_"));
+
+            string currentVersion = System.Reflection.Assembly.LoadFile(Application.StartupPath + "\\PelnoRo.exe").GetName().Version.ToString();
+            if (yearNewVersion != currentVersion)
+            {
+                MessageDialog newVersion = new MessageDialog(yearNewVersion, txt);
+                newVersion.ShowDialog();
+                newVersion.BringToFront();
+            }
+        }
+        catch
+        {
+        }
+    }
+}
