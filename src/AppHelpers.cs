@@ -12,6 +12,13 @@ using Id3Lib;
 /// </summary>
 public sealed class AppHelpers
 {
+    /// <summary>
+    /// The type of the dialogs' option group members.
+    /// </summary>
+    public sealed class ItemGroup
+    {
+    }
+
     public static string ResultText;
     private static ExifTagCollection exifTags;
     /// <summary>

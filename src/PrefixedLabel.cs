@@ -16,7 +16,7 @@ public sealed class PrefixedLabel : ISerializable
     /// </summary>
     public PrefixedLabel(string pre)
     {
-        _prefix = "Prefix: " + pre;
+        _prefix = "." + pre;
     }
 
     /// <summary>

@@ -62,7 +62,7 @@ public sealed class RuleDialogLauncher
                 CaseOptionsForm changeCase = new CaseOptionsForm();
                 if (changeCase.ShowDialog() == DialogResult.OK)
                 {
-                    return changeCase.Result();
+                    return changeCase.Result;
                 }
                 break;
             case RulesType.Incremental:

@@ -155,21 +155,21 @@ public sealed class SettingsFile
     {
         string[] splitedFile = GetSplitedData();
         int position = 0;
-        // Any type other than the two center options is treated as custom, and only then is
-        // SavedPosition written.
-        if (o.ToString() == "CenterScreen")
+        // The options form's items "AtEnd" and "AtStart" stand for the two center options; any
+        // other is treated as custom, and only then is LastPositionPanelFileMetadata written.
+        if (o.ToString() == "AtEnd")
         {
-            splitedFile[SearchFor(splitedFile, "FormPosition=")] = "FormPosition=" + WindowPosition.CenterScreen;
+            splitedFile[SearchFor(splitedFile, "LastPosition=")] = "LastPosition=" + WindowPosition.CenterScreen;
         }
-        else if (o.ToString() == "CenterMainWindow")
+        else if (o.ToString() == "AtStart")
         {
-            splitedFile[SearchFor(splitedFile, "FormPosition=")] = "FormPosition=" + WindowPosition.CenterMainWindow;
+            splitedFile[SearchFor(splitedFile, "LastPosition=")] = "LastPosition=" + WindowPosition.CenterMainWindow;
         }
         else
         {
-            splitedFile[SearchFor(splitedFile, "FormPosition=")] = "FormPosition=" + WindowPosition.CustumPosition;
-            position = SearchFor(splitedFile, "SavedPosition=");
-            splitedFile[position] = "SavedPosition=" + p.X + "," + p.Y;
+            splitedFile[SearchFor(splitedFile, "LastPosition=")] = "LastPosition=" + WindowPosition.CustumPosition;
+            position = SearchFor(splitedFile, "LastPositionPanelFileMetadata=");
+            splitedFile[position] = "LastPositionPanelFileMetadata=" + p.X + "," + p.Y;
         }
 
         WriteAllText(splitedFile);
@@ -227,7 +227,7 @@ public sealed class SettingsFile
     {
         string[] splitedFile = GetSplitedData();
 
-        splitedFile[SearchFor(splitedFile, "GetInterfaceDark=")] = "GetInterfaceDark=" + getDarkValue.ToString();
+        splitedFile[SearchFor(splitedFile, "AutoExit=")] = "AutoExit=" + getDarkValue.ToString();
 
         WriteAllText(splitedFile);
     }
@@ -241,6 +241,7 @@ public sealed class SettingsFile
     static void WriteAllText(string[] newSettings)
     {
         StreamWriter SW = new StreamWriter(SettingsPath);
+        SW.NewLine = "\r\n";
 
         foreach (string str in newSettings)
         {
@@ -308,7 +309,7 @@ public sealed class SettingsFile
 
         string[] splitedFile = GetSplitedData();
 
-        splitedFile[SearchFor(splitedFile, "FancyRindicators=")] = "FancyRindicators=" + enabled.ToString();
+        splitedFile[SearchFor(splitedFile, "SelectFieldsThatMatchSearchCriteria=")] = "SelectFieldsThatMatchSearchCriteria=" + enabled.ToString();
 
         WriteAllText(splitedFile);
     }
@@ -323,7 +324,7 @@ public sealed class SettingsFile
     {
         string[] splitedFile = GetSplitedData();
 
-        splitedFile[SearchFor(splitedFile, "InternalFlag=")] = "InternalFlag=" + enabled.ToString();
+        splitedFile[SearchFor(splitedFile, "FormMenuAndToolbar=")] = "FormMenuAndToolbar=" + enabled.ToString();
 
         WriteAllText(splitedFile);
     }

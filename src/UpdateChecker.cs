@@ -35,7 +35,7 @@ public sealed class UpdateChecker
 
             string result = reader.ReadToEnd();
 
-            string yearNewVersion = result.Substring(result.IndexOf("<subtitle>") + 9, result.IndexOf("</subtitle>") - 9 - result.IndexOf("<subtitle>"));
+            string yearNewVersion = result.Substring(result.IndexOf("<subtitle>") + 10, result.IndexOf("</subtitle>") - 10 - result.IndexOf("<subtitle>"));
             string txt = result.Substring(result.IndexOf("/project/downloads/PelnoRo_Setup_") + 13, result.IndexOf(".exe</id>") - 13 - result.IndexOf("/project/downloads/PelnoRo_Setup_"));
 
             string currentVersion = System.Reflection.Assembly.LoadFile(Application.StartupPath + "\\PelnoRo.exe").GetName().Version.ToString();

@@ -58,10 +58,10 @@ public sealed class RenamePreviewBuilder
 		string errors = string.Empty;
 		for (int index = 0; index < this.results.Count; index++)
 		{
-			// Each result is stored as "newPath|originalPath"; element 0 is the new path. Empty
+			// Each result is stored as new path, separator, original path; element 0 is the new path. Empty
 			// pieces are dropped by the split, so a result whose new path is empty would make
 			// element 0 the original path.
-			string newPath = this.results[index].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries)[0];
+			string newPath = this.results[index].Split(new string[] { StringTable.wr(-1453167699) }, StringSplitOptions.RemoveEmptyEntries)[0];
 			// The checks form an else-if chain, so each file gets at most one reason from this
 			// chain; only the first failing check is recorded.
 			if (string.IsNullOrEmpty(Path.GetFileName(newPath)))
@@ -128,7 +128,7 @@ public sealed class RenamePreviewBuilder
 
 	/// <summary>
 	/// Returns the live collection, not a copy; entries follow file-list order in
-	/// "newPath|originalPath" form.
+	/// new path, separator, original path form.
 	/// </summary>
 	public Collection<string> GetResults()
 	{
@@ -238,20 +238,20 @@ public sealed class RenamePreviewBuilder
 					// file to the next.
 					if (this.firstNumbering)
 					{
-						this.counter = ((NumberingOptions)rule.zc()).Start();
+						this.counter = ((NumberingOptions)rule.zc()).Start;
 						this.firstNumbering = false;
 					}
 					// When repeats are allowed, numbering restarts whenever this file's directory
 					// differs from the previous file's. IndexOf > 0 skips the first file, and the
 					// lookup only matches while the name is still unchanged by earlier rules.
-					if (((NumberingOptions)rule.zc()).AllowRepeats() && this.originalPaths.IndexOf(this.currentName) > 0 && Path.GetDirectoryName(this.currentName) != Path.GetDirectoryName(this.originalPaths[this.originalPaths.IndexOf(this.currentName) - 1]))
+					if (((NumberingOptions)rule.zc()).AllowRepeats && this.originalPaths.IndexOf(this.currentName) > 0 && Path.GetDirectoryName(this.currentName) != Path.GetDirectoryName(this.originalPaths[this.originalPaths.IndexOf(this.currentName) - 1]))
 					{
-						this.counter = ((NumberingOptions)rule.zc()).Start();
+						this.counter = ((NumberingOptions)rule.zc()).Start;
 					}
 					this.currentName = RuleApplier.cn((NumberingOptions)rule.zc(), this.currentName, this.counter);
 					// The step is applied after use, so with start 1 and step 2 the files get 1,
 					// 3, 5.
-					this.counter += ((NumberingOptions)rule.zc()).Step();
+					this.counter += ((NumberingOptions)rule.zc()).Step;
 					continue;
 				}
 				// An unrecognised rule type stops all further rules for this file, and the file is
@@ -266,7 +266,7 @@ public sealed class RenamePreviewBuilder
 		item.SubItems[2].Font = new Font(item.SubItems[2].Font, FontStyle.Italic);
 		((FileListItem)item).gs(this.currentName.Replace(StringTable.wr(-1453186231), StringTable.wr(-1453167622)).Replace(StringTable.wr(-1453186192), StringTable.wr(-1453167622)));
 		((FileListItem)item).gq(true);
-		// The "|" separator written here is what the constructor splits on; keep the two in step.
+		// The separator written here is what the constructor splits on; keep the two in step.
 		this.results.Add(this.currentName + StringTable.wr(-1453167699) + item.Tag.ToString());
 	}
 }
@@ -316,34 +316,34 @@ public sealed class RuleItemBuilder
 	private static void AddNumberingItem(NumberingOptions options, ListView rules)
 	{
 		// The row text is built from fixed pieces in order; each option only appends to it.
-		object[] array = new object[]{ StringTable.wr(-1453185568), options.Start(), StringTable.wr(-1453185784), options.Step(), StringTable.wr(-1453172174) };
+		object[] array = new object[]{ StringTable.wr(-1453185568), options.Start, StringTable.wr(-1453185784), options.Step, StringTable.wr(-1453172174) };
 		string description = string.Concat(array);
-		if (options.Origin() == NumberingOptions.IncrementalFrom.AlphabeticOrder)
+		if (options.Origin == NumberingOptions.IncrementalFrom.AlphabeticOrder)
 		{
 			description += StringTable.wr(-1453185733);
 		}
-		else if (options.Origin() == NumberingOptions.IncrementalFrom.Decimal)
+		else if (options.Origin == NumberingOptions.IncrementalFrom.ListOrder)
 		{
 			description += StringTable.wr(-1453185698);
 		}
-		else if (options.Origin() == NumberingOptions.IncrementalFrom.Random)
+		else if (options.Origin == NumberingOptions.IncrementalFrom.Random)
 		{
 			description += StringTable.wr(-1453185673);
 		}
 		description += StringTable.wr(-1453185682);
-		if (options.InsertMode() == NumberingOptions.InsertIncrementalNumber.After)
+		if (options.InsertMode == NumberingOptions.InsertIncrementalNumber.After)
 		{
 			description += StringTable.wr(-1453185914);
 		}
-		else if (options.InsertMode() == NumberingOptions.InsertIncrementalNumber.Before)
+		else if (options.InsertMode == NumberingOptions.InsertIncrementalNumber.Before)
 		{
 			description += StringTable.wr(-1453185865);
 		}
-		else if (options.InsertMode() == NumberingOptions.InsertIncrementalNumber.Random)
+		else if (options.InsertMode == NumberingOptions.InsertIncrementalNumber.Random)
 		{
 			description += StringTable.wr(-1453185873);
 		}
-		if (options.AllowRepeats())
+		if (options.AllowRepeats)
 		{
 			description += StringTable.wr(-1453185853);
 		}
@@ -360,7 +360,7 @@ public sealed class RuleItemBuilder
 	private static void AddReplaceItem(ReplaceOptions options, ListView rules)
 	{
 		string description = StringTable.wr(-1453185992);
-		foreach (string text in options.wh())
+		foreach (string text in options.Find)
 		{
 			description = description + text + StringTable.wr(-1453173152);
 		}
@@ -370,24 +370,24 @@ public sealed class RuleItemBuilder
 		description = description.TrimEnd(spaces);
 		char[] commas = new char[] { ',' };
 		description = description.TrimEnd(commas);
-		description = description + StringTable.wr(-1453185956) + options.za() + StringTable.wr(-1453185971);
-		if (options.zb() == ReplaceOptions.HowToReplace.All)
+		description = description + StringTable.wr(-1453185956) + options.Replace + StringTable.wr(-1453185971);
+		if (options.ReplaceType == ReplaceOptions.HowToReplace.AllOccurrences)
 		{
 			description += StringTable.wr(-1453185929);
 		}
-		else if (options.zb() == ReplaceOptions.HowToReplace.First)
+		else if (options.ReplaceType == ReplaceOptions.HowToReplace.First)
 		{
 			description += StringTable.wr(-1453185937);
 		}
-		else if (options.zb() == ReplaceOptions.HowToReplace.Last)
+		else if (options.ReplaceType == ReplaceOptions.HowToReplace.Last)
 		{
 			description += StringTable.wr(-1453185127);
 		}
-		else if (options.zb() == ReplaceOptions.HowToReplace.RandomOccourrence)
+		else if (options.ReplaceType == ReplaceOptions.HowToReplace.RandomOccourrence)
 		{
-			description = description + StringTable.wr(-1453185144) + options.yy() + StringTable.wr(-1453172174);
+			description = description + StringTable.wr(-1453185144) + options.RandomOccourrenceNth + StringTable.wr(-1453172174);
 		}
-		if (options.yz())
+		if (options.ReplaceExtensions)
 		{
 			description += StringTable.wr(-1453185060);
 		}
@@ -395,7 +395,7 @@ public sealed class RuleItemBuilder
 		{
 			description += StringTable.wr(-1453185034);
 		}
-		if (options.wi())
+		if (options.CaseSensitive)
 		{
 			description += StringTable.wr(-1453185259);
 		}
@@ -429,35 +429,35 @@ public sealed class RuleItemBuilder
 	private static void AddCaseItem(CaseSettings options, ListView rules)
 	{
 		string description = StringTable.wr(-1453185365);
-		if (options.wa() == CaseSettings.CaseType.AllFirstLetterOfEveryWordUpperCase)
+		if (options.OptionType == CaseSettings.CaseType.AllFirstLetterOfEveryWordUpperCase)
 		{
 			description += StringTable.wr(-1453185337);
 		}
-		else if (options.wa() == CaseSettings.CaseType.AllFirstLetterOfEveryWordUpperCaseDontUseNumbers)
+		else if (options.OptionType == CaseSettings.CaseType.AllToLowerCase)
 		{
 			description += StringTable.wr(-1453185520);
 		}
-		else if (options.wa() == CaseSettings.CaseType.AllToUpperCase)
+		else if (options.OptionType == CaseSettings.CaseType.AllToUpperCase)
 		{
 			description += StringTable.wr(-1453185483);
 		}
-		else if (options.wa() == CaseSettings.CaseType.AlternateCase)
+		else if (options.OptionType == CaseSettings.CaseType.AlternateCase)
 		{
 			description += StringTable.wr(-1453185490);
 		}
-		else if (options.wa() == CaseSettings.CaseType.FirstLetterUpperCase)
+		else if (options.OptionType == CaseSettings.CaseType.FirstLetterUpperCase)
 		{
 			description += StringTable.wr(-1453185466);
 		}
-		else if (options.wa() == CaseSettings.CaseType.InvertCase)
+		else if (options.OptionType == CaseSettings.CaseType.InvertCase)
 		{
 			description += StringTable.wr(-1453185439);
 		}
-		else if (options.wa() == CaseSettings.CaseType.RandomCase)
+		else if (options.OptionType == CaseSettings.CaseType.RandomCase)
 		{
 			description += StringTable.wr(-1453180516);
 		}
-		if (options.yx())
+		if (options.IgnoreFileExtention)
 		{
 			description += StringTable.wr(-1453180533);
 		}
@@ -479,7 +479,7 @@ public sealed class RuleItemBuilder
 	{
 		string text = string.Empty;
 		ItemRecord item;
-		if (options.GetWhereToRemove() == TextRemovalOptions.WhereToRemove.FoundText)
+		if (options.GetWhereToRemove() == TextRemovalOptions.WhereToRemove.RemoveThisText)
 		{
 			text += StringTable.wr(-1453180432);
 			foreach (string found in options.GetTexts())

@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// A row of the rule list: Rule | Description, with the rule's settings and kind. Checked when made.
+/// </summary>
+public sealed class ItemRecord : ListViewItem
+{
+    private object settings;
+    private RuleDialogLauncher.RulesType type;
+
+    public ItemRecord(string name, string description, object settings, RuleDialogLauncher.RulesType type)
+        : base(new string[] { name, description })
+    {
+        this.settings = settings;
+        this.type = type;
+        Checked = true;
+    }
+
+    public RuleDialogLauncher.RulesType wu()
+    {
+        return type;
+    }
+
+    public void wu(object settings)
+    {
+        this.settings = settings;
+    }
+
+    public object zc()
+    {
+        return settings;
+    }
+}
