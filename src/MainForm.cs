@@ -275,6 +275,7 @@ public sealed class MainForm : Form
             }
         }
         log.WriteFooterAndClose();
+        AppHelpers.AutoSizeColumns(m_fileList);
         preview = null;
         filesPending = false;
     }

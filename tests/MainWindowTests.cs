@@ -45,6 +45,31 @@ public class MainWindowTests : SettingsRestored
         Assert.Equal(paths, Files(form).Items.Cast<FileListItem>().Select(item => item.gr()));
         Assert.Equal("5" + StringTable.wr(-1453176082), Files(form).Items[0].SubItems[1].Text);
         Assert.Contains(missing, Assert.Single(boxes));
+        Files(form).Items[1].Selected = true;
+        Ui.Call(form, "m_fileUpMenuItem_Click");
+        Assert.Equal(paths[1], Files(form).Items[0].Tag);
+        Ui.Call(form, "m_removeFilesMenuItem_Click");
+        Assert.Equal(paths[0], Assert.Single(Files(form).Items.Cast<FileListItem>()).gr());
+        Shut(form);
+    }
+
+    [Fact]
+    public void AnEditedRuleTakesItsRowsPlace()
+    {
+        MainForm form = Open();
+        RuleItemBuilder.AddRuleItem(new ReplaceOptions("a", "b"), Rules(form));
+        RuleItemBuilder.AddRuleItem(new PrefixedLabel("md"), Rules(form));
+        Rules(form).Items[0].Selected = true;
+
+        Ui.Answer(() => Ui.Call(form, "m_editRuleMenuItem_Click"), dialog =>
+        {
+            Ui.Field<TextBox>(dialog, "txtFind").Text = "c";
+            Ui.Click(dialog, "btnOk");
+        });
+
+        Assert.Equal(new[] { "c" }, ((ReplaceOptions)((ItemRecord)Rules(form).Items[0]).zc()).Find);
+        Assert.IsType<PrefixedLabel>(((ItemRecord)Rules(form).Items[1]).zc());
+        Assert.Equal(2, Rules(form).Items.Count);
         Shut(form);
     }
 
