@@ -152,7 +152,7 @@ public static class RuleApplier
 
     public static string cn(PrefixedLabel extension, string path)
     {
-        return Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + extension.GetDisplayName());
+        return Join(path, Path.GetFileNameWithoutExtension(path) + extension.GetDisplayName(), true);
     }
 
     public static string cn(NumberingOptions options, string path, int counter)
