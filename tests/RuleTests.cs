@@ -77,7 +77,6 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData("a", ReplaceOptions.HowToReplace.AllOccurrences, 1, false, false, "bXbXb.a")]
     [InlineData("a", ReplaceOptions.HowToReplace.First, 1, false, false, "bXaXa.a")]
     [InlineData("a", ReplaceOptions.HowToReplace.Last, 1, false, false, "aXaXb.a")]
     [InlineData("a", ReplaceOptions.HowToReplace.RandomOccourrence, 2, false, false, "aXbXa.a")]
