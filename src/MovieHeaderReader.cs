@@ -181,9 +181,9 @@ public sealed class MovieHeaderReader
 
         frameRate = readChar();
 
-        // The fraction byte divided by 100 is at most 2, so the fractional part mostly vanishes;
-        // for example a fraction of 0 and an integer of 24 gives 24.
-        frameRate += x / 100;
+        // The fraction byte counts 256ths of a frame; the rate is rounded to a whole frame, so
+        // a fraction of 248 and an integer of 29 (29.97) gives 30.
+        frameRate += (x + 128) / 256;
     }
 
     private void ReadFrameCount()

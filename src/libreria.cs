@@ -242,9 +242,9 @@ public sealed class RenamePreviewBuilder
 						this.firstNumbering = false;
 					}
 					// When repeats are allowed, numbering restarts whenever this file's directory
-					// differs from the previous file's. IndexOf > 0 skips the first file, and the
-					// lookup only matches while the name is still unchanged by earlier rules.
-					if (((NumberingOptions)rule.zc()).AllowRepeats && this.originalPaths.IndexOf(this.currentName) > 0 && Path.GetDirectoryName(this.currentName) != Path.GetDirectoryName(this.originalPaths[this.originalPaths.IndexOf(this.currentName) - 1]))
+					// differs from the previous file's. The file is found by its original path, so
+					// earlier rules do not hide it; IndexOf > 0 skips the first file.
+					if (((NumberingOptions)rule.zc()).AllowRepeats && this.originalPaths.IndexOf(item.Tag.ToString()) > 0 && Path.GetDirectoryName(this.currentName) != Path.GetDirectoryName(this.originalPaths[this.originalPaths.IndexOf(item.Tag.ToString()) - 1]))
 					{
 						this.counter = ((NumberingOptions)rule.zc()).Start;
 					}

@@ -140,13 +140,13 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData(true, new[] { "001a.txt", "002b.txt", "001c.txt" })]
-    [InlineData(false, new[] { "001a.txt", "002b.txt", "003c.txt" })]
-    public void NumberingRestartsInEachFolderOnlyWhenAllowed(bool restart, string[] expected)
+    [InlineData(true, new[] { "001A.txt", "002B.txt", "001C.txt" })]
+    [InlineData(false, new[] { "001A.txt", "002B.txt", "003C.txt" })]
+    public void NumberingRestartsInEachFolderOnlyWhenAllowedAfterEarlierRules(bool restart, string[] expected)
     {
         NumberingOptions numbering = new NumberingOptions(1, 1, restart);
         numbering.LeadingZeros = true;
-        ListView files = Preview(Ui.Files("one/a.txt", "one/b.txt", "two/c.txt"), Rules(numbering));
+        ListView files = Preview(Ui.Files("one/a.txt", "one/b.txt", "two/c.txt"), Rules(new CaseSettings(CaseSettings.CaseType.AllToUpperCase, true), numbering));
         Assert.Equal(expected, files.Items.Cast<ListViewItem>().Select(item => item.SubItems[2].Text));
     }
 

@@ -50,13 +50,13 @@ public class TemplateTests
     {
         string path = Path.GetTempFileName();
         // FWS, version 6, length, a 15-bit rectangle 0..11000 x 0..8000 twips (550 x 400 pixels),
-        // frame rate 24.0 and 300 frames.
-        byte[] header = { (byte)'F', (byte)'W', (byte)'S', 6, 0, 0, 0, 0, 0x78, 0x00, 0x05, 0x5F, 0x00, 0x00, 0x0F, 0xA0, 0x00, 0x00, 24, 0x2C, 0x01 };
+        // frame rate 29.97 (29 and 248/256) and 300 frames.
+        byte[] header = { (byte)'F', (byte)'W', (byte)'S', 6, 0, 0, 0, 0, 0x78, 0x00, 0x05, 0x5F, 0x00, 0x00, 0x0F, 0xA0, 0x00, 248, 29, 0x2C, 0x01 };
         File.WriteAllBytes(path, header);
         MovieHeaderReader reader = new MovieHeaderReader(path);
 
         Assert.False(reader.HasErrors());
-        Assert.Equal(new[] { 550, 400, 24, 300 }, new[] { reader.GetFrameWidth(), reader.GetFrameHeight(), reader.GetFrameRate(), reader.GetFrameCount() });
+        Assert.Equal(new[] { 550, 400, 30, 300 }, new[] { reader.GetFrameWidth(), reader.GetFrameHeight(), reader.GetFrameRate(), reader.GetFrameCount() });
         header[0] = (byte)'Z';
         File.WriteAllBytes(path, header);
         Assert.True(new MovieHeaderReader(path).HasErrors());
