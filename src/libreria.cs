@@ -98,7 +98,7 @@ public sealed class RenamePreviewBuilder
 				errors = errors + Path.GetFileName(newPath) + StringTable.wr(-1453187040);
 				this.MarkInvalid(files, index, StringTable.wr(-1453187002));
 			}
-			else if (this.EndsWithSpaceOrDot(Path.GetExtension(newPath)))
+			else if (this.EndsWithSpaceOrDot(Path.GetFileName(newPath)))
 			{
 				errors = errors + Path.GetFileName(newPath) + StringTable.wr(-1453186949);
 				this.MarkInvalid(files, index, StringTable.wr(-1453186146));
@@ -156,8 +156,8 @@ public sealed class RenamePreviewBuilder
 	}
 
 	/// <summary>
-	/// On empty text, Length - 1 is -1 and LastIndexOf returns -1, so an empty extension counts as
-	/// ending in a space or dot.
+	/// Takes the whole file name, which the earlier checks keep non-empty: on empty text Length - 1
+	/// and LastIndexOf are both -1, which would count as ending in a space or dot.
 	/// </summary>
 	private bool EndsWithSpaceOrDot(string text)
 	{

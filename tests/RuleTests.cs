@@ -151,6 +151,19 @@ public class RuleTests
     }
 
     [Fact]
+    public void ANameWithoutExtensionIsValidAndOneEndingInADotIsNot()
+    {
+        ReplaceOptions replace = new ReplaceOptions("s.txt", ".");
+        replace.ReplaceExtensions = true;
+        List<string> boxes = new List<string>();
+
+        ListView files = Preview(Ui.Files("README", "notes.txt"), Rules(replace), boxes);
+
+        Assert.Equal(new[] { true, false }, files.Items.Cast<FileListItem>().Select(item => item.IsValid()));
+        Assert.Contains("note.", Assert.Single(boxes));
+    }
+
+    [Fact]
     public void UncheckedRulesAreSkippedAndClashingNewNamesAreFlagged()
     {
         ListView rules = Rules(new PrefixedLabel("txt"), new CaseSettings(CaseSettings.CaseType.AllToUpperCase, true));
