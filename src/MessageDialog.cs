@@ -33,6 +33,7 @@ public sealed class MessageDialog : Form
     private void DownloadButton_Click(Object sender, EventArgs e) {
         UpdateDownloadForm dwDlg = new UpdateDownloadForm();
         dwDlg.ShowDialog( this );
+        dwDlg.Dispose();
         Close();
     }
 

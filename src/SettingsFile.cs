@@ -94,7 +94,7 @@ public sealed class SettingsFile
 
             do
             {
-                string[] strings = fileArray[positionInArray].Split(new string[] { "=", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] strings = fileArray[positionInArray].Split(new string[] { "=", "\r\n" }, StringSplitOptions.None);
                 // Add throws on a duplicate key, and a line without '=' throws
                 // IndexOutOfRangeException.
                 settings.Add(strings[0], strings[1]);
@@ -107,7 +107,7 @@ public sealed class SettingsFile
 
             do
             {
-                string[] strings = fileArray[positionInArray].Split(new string[] { "=", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] strings = fileArray[positionInArray].Split(new string[] { "=", "\r\n" }, StringSplitOptions.None);
                 firstUseSettings.Add(strings[0], strings[1]);
 
                 positionInArray++;

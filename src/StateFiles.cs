@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
@@ -37,10 +39,12 @@ public sealed class StateFiles
         if (ofd.ShowDialog() == DialogResult.OK)
         {
             object[] objs;
-            Stream stream = File.Open(ofd.FileName, FileMode.Open);
-            BinaryFormatter bformatter = new BinaryFormatter();
-            objs = (object[])bformatter.Deserialize(stream);
-            stream.Close();
+            using (Stream stream = File.Open(ofd.FileName, FileMode.Open))
+            {
+                BinaryFormatter bformatter = new BinaryFormatter();
+                bformatter.Binder = new OwnTypesBinder();
+                objs = (object[])bformatter.Deserialize(stream);
+            }
             return objs;
         }
 
@@ -77,10 +81,12 @@ public sealed class StateFiles
         if (ofd.ShowDialog() == DialogResult.OK)
         {
             object[] objs;
-            Stream stream = File.Open(ofd.FileName, FileMode.Open);
-            BinaryFormatter bformatter = new BinaryFormatter();
-            objs = (object[])bformatter.Deserialize(stream);
-            stream.Close();
+            using (Stream stream = File.Open(ofd.FileName, FileMode.Open))
+            {
+                BinaryFormatter bformatter = new BinaryFormatter();
+                bformatter.Binder = new OwnTypesBinder();
+                objs = (object[])bformatter.Deserialize(stream);
+            }
             return objs;
         }
 
@@ -134,15 +140,18 @@ public sealed class StateFiles
         ofd.Title = fg.dc("TG9hZCBUYWcgSGFuZGxlclBhaXJzLi4u");
         ofd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
 
-        audioTagHanldersListView.Items.Clear();
-        pictureTagHandlerListView.Items.Clear();
-
         if (ofd.ShowDialog() == DialogResult.OK)
         {
-            Stream stream = File.Open(ofd.FileName, FileMode.Open);
-            BinaryFormatter bformatter = new BinaryFormatter();
-            object[] objs = (object[])bformatter.Deserialize(stream);
-            stream.Close();
+            object[] objs;
+            using (Stream stream = File.Open(ofd.FileName, FileMode.Open))
+            {
+                BinaryFormatter bformatter = new BinaryFormatter();
+                bformatter.Binder = new OwnTypesBinder();
+                objs = (object[])bformatter.Deserialize(stream);
+            }
+
+            audioTagHanldersListView.Items.Clear();
+            pictureTagHandlerListView.Items.Clear();
 
             AppHelpers.AddDroppedFiles((object[])objs[0], audioTagHanldersListView);
 
@@ -150,6 +159,23 @@ public sealed class StateFiles
             {
                 RuleItemBuilder.AddRuleItem(obj, pictureTagHandlerListView);
             }
+        }
+    }
+
+    /// <summary>
+    /// Lets a loaded file make only the program's own types; the lists, strings and numbers that
+    /// they hold need no binding. Any other type throws, as a damaged file does.
+    /// </summary>
+    private sealed class OwnTypesBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = typeof(StateFiles).Assembly.GetType(typeName);
+            if (type == null)
+            {
+                throw new SerializationException(typeName);
+            }
+            return type;
         }
     }
 } // StateFiles klass

@@ -29,14 +29,15 @@ public sealed class UpdateChecker
             WebRequest request = WebRequest.Create(url);
             request.Headers.Add("Authorization", "Basic " + authHeaderValue);
 
-            WebResponse response = request.GetResponse();
-
-            StreamReader reader = new StreamReader(response.GetResponseStream());
-
-            string result = reader.ReadToEnd();
+            string result;
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                result = reader.ReadToEnd();
+            }
 
             string yearNewVersion = result.Substring(result.IndexOf("<subtitle>") + 10, result.IndexOf("</subtitle>") - 10 - result.IndexOf("<subtitle>"));
-            string txt = result.Substring(result.IndexOf("/project/downloads/PelnoRo_Setup_") + 13, result.IndexOf(".exe</id>") - 13 - result.IndexOf("/project/downloads/PelnoRo_Setup_"));
+            string txt = result.Substring(result.IndexOf("/project/downloads/PelnoRo_Setup_") + 33, result.IndexOf(".exe</id>") - 33 - result.IndexOf("/project/downloads/PelnoRo_Setup_"));
 
             string currentVersion = System.Reflection.Assembly.LoadFile(Application.StartupPath + "\\PelnoRo.exe").GetName().Version.ToString();
             if (yearNewVersion != currentVersion)

@@ -40,7 +40,7 @@ public sealed partial class UpdateDownloadForm : Form
     }
 
     /// <summary>
-    /// Runs the installer once the download is done.
+    /// Runs the installer once the download is done, or shows why it failed.
     /// </summary>
     private void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
     {
@@ -55,6 +55,10 @@ public sealed partial class UpdateDownloadForm : Form
             Application.Exit();
             processNewVersion.Start();
         }
+        else if (e.Error != null)
+        {
+            lblResult.Text = "Download failed: " + e.Error.Message;
+        }
     }
 
     /// <summary>
@@ -62,8 +66,12 @@ public sealed partial class UpdateDownloadForm : Form
     /// </summary>
     private void DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
     {
-        progBar.Maximum = (int)e.TotalBytesToReceive;
-        progBar.Value = (int)e.BytesReceived;
+        // Without a content length the total is -1 and only the text shows the progress.
+        if (e.TotalBytesToReceive > 0)
+        {
+            progBar.Maximum = (int)e.TotalBytesToReceive;
+            progBar.Value = (int)e.BytesReceived;
+        }
         lblResult.Text = "Transferred: " + AppHelpers.FormatFileSize(e.BytesReceived) + " of " + AppHelpers.FormatFileSize(e.TotalBytesToReceive) + " Completed: " + e.ProgressPercentage + "%";
     }
 

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 
@@ -120,6 +122,13 @@ public class MainWindowTests : SettingsRestored
         MainForm session = Open();
         Ui.Answer(() => Ui.Call(session, "m_loadSessionMenuItem_Click"), Ui.PickFile(paths[4]));
         AssertSameRows(saved, session);
+        // A cancelled load keeps the lists; a file holding a type that is not the program's is
+        // refused.
+        Ui.Answer(() => Ui.Call(session, "m_loadSessionMenuItem_Click"), dialog => Ui.Click(Ui.Field<object>(dialog, "owner"), "cancelButton"));
+        AssertSameRows(saved, session);
+        using (Stream stream = File.Create(paths[3]))
+            new BinaryFormatter().Serialize(stream, new object[] { new System.Version(1, 0) });
+        Assert.Throws<SerializationException>(() => Ui.Answer(() => StateFiles.LoadArray(), Ui.PickFile(paths[3])));
         Shut(saved);
         Shut(loaded);
         Shut(session);

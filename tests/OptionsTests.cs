@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +27,9 @@ public class OptionsTests : SettingsRestored
 
         Assert.Equal(new object[] { true, true, true, "AtStart" }, shown);
         Assert.Equal("CenterMainWindow", new SettingsFile().GetSecondSection()["LastPosition"]);
+        // The custom position is not used with this choice; cleared, it reads back empty.
+        File.WriteAllText(Ui.SettingsPath, Regex.Replace(File.ReadAllText(Ui.SettingsPath), "LastPositionPanelFileMetadata=[^\r]*", "LastPositionPanelFileMetadata="));
+        Assert.Equal("", new SettingsFile().GetSecondSection()["LastPositionPanelFileMetadata"]);
     }
 
     [Fact]

@@ -24,7 +24,7 @@ public class UpdateTests
         try
         {
             Stopwatch watch = Stopwatch.StartNew();
-            Assert.EndsWith("9.9.9.9", Check(site, "9.9.9.9", TimeSpan.FromSeconds(30)));
+            Assert.EndsWith(" 9.9.9.9 9.9.9.9", Check(site, "9.9.9.9", TimeSpan.FromSeconds(30)));
             Assert.Null(Check(site, typeof(MainForm).Assembly.GetName().Version.ToString(), TimeSpan.FromSeconds(2) + watch.Elapsed + watch.Elapsed));
         }
         finally
@@ -35,8 +35,8 @@ public class UpdateTests
     }
 
     /// <summary>
-    /// Serves a feed with the version, runs the check and returns the notice's version text, or
-    /// null when no notice opens in the time given.
+    /// Serves a feed with the version, runs the check and returns the notice's version and message
+    /// texts, or null when no notice opens in the time given.
     /// </summary>
     private static string Check(string site, string version, TimeSpan wait)
     {
@@ -47,7 +47,7 @@ public class UpdateTests
             MessageDialog notice = Application.OpenForms.OfType<MessageDialog>().FirstOrDefault(form => form.Visible);
             if (notice != null)
             {
-                string text = (string)notice.Invoke(new Func<string>(() => Ui.Field<Label>(notice, "m_LinkLabel").Text));
+                string text = (string)notice.Invoke(new Func<string>(() => Ui.Field<Label>(notice, "m_LinkLabel").Text + " " + Ui.Field<RichTextBox>(notice, "m_UpdateMessage").Text));
                 notice.Invoke(new MethodInvoker(notice.Close));
                 return text;
             }
