@@ -27,6 +27,7 @@ internal sealed class AboutForm : Form
         Close();
         ExportForm exportForm = new ExportForm();
         exportForm.ShowDialog();
+        exportForm.Dispose();
     }
 
     /// <summary>

@@ -317,7 +317,7 @@ public sealed class AppHelpers
     private static ToolStripStatusLabel statuslabel;
     /// <summary>
     /// Adds a suffix to the label and, after 3000 ms, resets it through ChangeStatus. Only the last
-    /// label passed in is stored, and each call starts its own timer.
+    /// label passed in is stored, and each call starts its own timer, which ChangeStatus disposes.
     /// </summary>
     public static void ShowTemporaryStatus(ToolStripStatusLabel sl)
     {
@@ -332,6 +332,7 @@ public sealed class AppHelpers
     static void ChangeStatus(object o, EventArgs e)
     {
         ((Timer)o).Enabled = false;
+        ((Timer)o).Dispose();
         SetStatusText(StringTable.wr(-1453169852), Color.Black, statuslabel);
     }
 

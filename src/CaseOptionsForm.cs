@@ -26,6 +26,7 @@ public sealed class CaseOptionsForm : Form
     public CaseOptionsForm( CaseSettings opt )
     {
         InitializeComponent();
+        WindowPositioner.ApplyPosition(this);
         // Appends to the designer title, so the caption becomes "Set CaseOptions".
         Text += "Options";
 

@@ -32,6 +32,7 @@ public sealed class EditItemDialog : Form
     public EditItemDialog(PrefixedLabel tagContainer)
     {
         InitializeComponent();
+        WindowPositioner.ApplyPosition(this);
 
         interpretNegativeNumbersAsIndecesCheckBox.Checked = tagContainer.GetActive();
         tagHanlderTextBox.Text = tagContainer.GetDisplayName().TrimStart('.');

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 
 /// <summary>
 /// Reads the header of a Flash movie file and provides its
@@ -100,6 +101,8 @@ public sealed class MovieHeaderReader
         version = readChar();
         // Skips the 4-byte file length field.
         SkipFileLength();
+        if (isCompressed)
+            Inflate();
         ReadBitStream();
         ReadFrameRate();
         ReadFrameCount();
@@ -202,6 +205,21 @@ public sealed class MovieHeaderReader
 
         readChar();
         readChar();
+    }
+
+    /// <summary>
+    /// In a compressed file the rest of the data after the first 8 bytes is a zlib stream: its
+    /// 2-byte header is skipped and the deflate data after it is read from the start.
+    /// </summary>
+    private void Inflate()
+    {
+        MemoryStream inflated = new MemoryStream();
+        using (DeflateStream deflate = new DeflateStream(new MemoryStream(m_fileData, offset + 2, m_fileData.Length - offset - 2), CompressionMode.Decompress))
+        {
+            deflate.CopyTo(inflated);
+        }
+        m_fileData = inflated.ToArray();
+        offset = 0;
     }
 
     private byte readChar()

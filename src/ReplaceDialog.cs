@@ -130,10 +130,8 @@ public sealed class ReplaceDialog : Form
     /// to show in this window</param>
     public ReplaceDialog(ReplaceOptions settings)
     {
-        // Unlike the parameterless constructor, this one never calls
-        // WindowPositioner.ApplyPosition, so the dialog keeps the designer's CenterScreen start
-        // position.
         InitializeComponent();
+        WindowPositioner.ApplyPosition(this);
 
         // Sets settings given within interface
         chkExtension.Checked = settings.ReplaceExtensions;
@@ -311,6 +309,7 @@ public sealed class ReplaceDialog : Form
             // template of length 5 gives 8.
             this.txtReplace.SelectionStart = start + dialog.GetSelectedPreset().Length;
         }
+        dialog.Dispose();
     }
     #endregion
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using Xunit;
@@ -46,7 +47,7 @@ public class TemplateTests
     }
 
     [Fact]
-    public void MovieHeaderReaderReadsSizeRateAndCountAndFlagsABadSignature()
+    public void MovieHeaderReaderReadsSizeRateAndCountPlainOrCompressedAndFlagsABadSignature()
     {
         string path = Path.GetTempFileName();
         // FWS, version 6, length, a 15-bit rectangle 0..11000 x 0..8000 twips (550 x 400 pixels),
@@ -55,6 +56,15 @@ public class TemplateTests
         File.WriteAllBytes(path, header);
         MovieHeaderReader reader = new MovieHeaderReader(path);
 
+        Assert.False(reader.HasErrors());
+        Assert.Equal(new[] { 550, 400, 30, 300 }, new[] { reader.GetFrameWidth(), reader.GetFrameHeight(), reader.GetFrameRate(), reader.GetFrameCount() });
+        // CWS: the same header with all after the first 8 bytes in a zlib stream.
+        MemoryStream packed = new MemoryStream();
+        packed.Write(new byte[] { 0x78, 0x9C }, 0, 2);
+        using (DeflateStream deflate = new DeflateStream(packed, CompressionMode.Compress, true))
+            deflate.Write(header, 8, header.Length - 8);
+        File.WriteAllBytes(path, new byte[] { (byte)'C' }.Concat(header.Skip(1).Take(7)).Concat(packed.ToArray()).ToArray());
+        reader = new MovieHeaderReader(path);
         Assert.False(reader.HasErrors());
         Assert.Equal(new[] { 550, 400, 30, 300 }, new[] { reader.GetFrameWidth(), reader.GetFrameHeight(), reader.GetFrameRate(), reader.GetFrameCount() });
         header[0] = (byte)'Z';
