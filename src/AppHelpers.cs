@@ -46,7 +46,7 @@ public sealed class AppHelpers
                 foreach (string s in ofd.FileNames) //Loop throug every filename
                 {
                     // Skips a path when an item already in the list reports the same value through
-                    // gr(), so picking a file twice does not add it twice.
+                    // GetOriginalPath(), so picking a file twice does not add it twice.
                     if (!MainForm_DragDrop(s, LV))
                     {
                         FileInfo file = new FileInfo(s);
@@ -67,14 +67,14 @@ public sealed class AppHelpers
     }
 
     /// <summary>
-    /// Returns true as soon as an existing item matches the given path through gr(). It returns
-    /// false for an empty list.
+    /// Returns true as soon as an existing item matches the given path through GetOriginalPath(). It
+    /// returns false for an empty list.
     /// </summary>
     private static bool MainForm_DragDrop(string s, ListView LV)
     {
         foreach (FileListItem lv in LV.Items)
         {
-            if (lv.gr() == s)
+            if (lv.GetOriginalPath() == s)
             {
                 return true;
             }

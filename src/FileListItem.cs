@@ -17,7 +17,7 @@ public sealed class FileListItem : ListViewItem
     /// <summary>
     /// The original full path.
     /// </summary>
-    public string gr()
+    public string GetOriginalPath()
     {
         return (string)Tag;
     }
@@ -25,18 +25,18 @@ public sealed class FileListItem : ListViewItem
     /// <summary>
     /// Keeps the new full path and shows its file name in the New name column.
     /// </summary>
-    public void gs(string path)
+    public void SetNewPath(string path)
     {
         newPath = path;
         SubItems[2].Text = Path.GetFileName(path);
     }
 
-    public string gq()
+    public string GetNewPath()
     {
         return newPath;
     }
 
-    public void gq(bool isValid)
+    public void SetValid(bool isValid)
     {
         valid = isValid;
     }

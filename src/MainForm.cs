@@ -257,7 +257,7 @@ public sealed class MainForm : Form
             string[] paths = result.Split(new string[] { StringTable.wr(-1453167699) }, StringSplitOptions.RemoveEmptyEntries);
             foreach (FileListItem item in m_fileList.Items)
             {
-                if (item.gr() == paths[1] && item.IsValid() && paths[0] != paths[1])
+                if (item.GetOriginalPath() == paths[1] && item.IsValid() && paths[0] != paths[1])
                 {
                     try
                     {

@@ -109,9 +109,9 @@ public sealed class RenamePreviewBuilder
 			foreach (FileListItem other in files.Items)
 			{
 				// The text check keeps the summary from listing the same clashing name again.
-				if (other.gq() == newPath && other.Index != index && !errors.Contains(other.gq() + StringTable.wr(-1453186128)))
+				if (other.GetNewPath() == newPath && other.Index != index && !errors.Contains(other.GetNewPath() + StringTable.wr(-1453186128)))
 				{
-					errors = errors + other.gq() + StringTable.wr(-1453186135);
+					errors = errors + other.GetNewPath() + StringTable.wr(-1453186135);
 					this.MarkInvalid(files, index, StringTable.wr(-1453186112));
 				}
 			}
@@ -185,7 +185,7 @@ public sealed class RenamePreviewBuilder
 	{
 		files.Items[index].SubItems[2].Font = new Font(files.Items[index].SubItems[2].Font, FontStyle.Bold);
 		files.Items[index].SubItems[2].ForeColor = Color.Red;
-		((FileListItem)files.Items[index]).gq(false);
+		((FileListItem)files.Items[index]).SetValid(false);
 	}
 
 	/// <summary>
@@ -197,7 +197,7 @@ public sealed class RenamePreviewBuilder
 		files.Items[index].SubItems[2].Font = new Font(files.Items[index].SubItems[2].Font, FontStyle.Bold);
 		files.Items[index].SubItems[2].ForeColor = Color.Red;
 		files.Items[index].SubItems[2].Text = files.Items[index].SubItems[2].Text + StringTable.wr(-1453172174) + reason;
-		((FileListItem)files.Items[index]).gq(false);
+		((FileListItem)files.Items[index]).SetValid(false);
 	}
 
 	/// <summary>
@@ -218,10 +218,10 @@ public sealed class RenamePreviewBuilder
 				switch (rule.wu())
 				{
 				case RuleDialogLauncher.RulesType.Insert:
-					this.currentName = RuleApplier.cn((InsertSettings)rule.zc(), this.currentName, ((FileListItem)item).gr());
+					this.currentName = RuleApplier.cn((InsertSettings)rule.zc(), this.currentName, ((FileListItem)item).GetOriginalPath());
 					continue;
 				case RuleDialogLauncher.RulesType.Replace:
-					this.currentName = RuleApplier.cn((ReplaceOptions)rule.zc(), this.currentName, ((FileListItem)item).gr());
+					this.currentName = RuleApplier.cn((ReplaceOptions)rule.zc(), this.currentName, ((FileListItem)item).GetOriginalPath());
 					continue;
 				case RuleDialogLauncher.RulesType.Change_Case:
 					this.currentName = RuleApplier.cn((CaseSettings)rule.zc(), this.currentName);
@@ -259,13 +259,13 @@ public sealed class RenamePreviewBuilder
 				AppHelpers.ShowError(StringTable.wr(-1453186212));
 				return;
 			}
-			((FileListItem)item).gs(this.currentName);
-			((FileListItem)item).gq(true);
+			((FileListItem)item).SetNewPath(this.currentName);
+			((FileListItem)item).SetValid(true);
 		}
 		item.SubItems[2].ForeColor = Color.Black;
 		item.SubItems[2].Font = new Font(item.SubItems[2].Font, FontStyle.Italic);
-		((FileListItem)item).gs(this.currentName.Replace(StringTable.wr(-1453186231), StringTable.wr(-1453167622)).Replace(StringTable.wr(-1453186192), StringTable.wr(-1453167622)));
-		((FileListItem)item).gq(true);
+		((FileListItem)item).SetNewPath(this.currentName.Replace(StringTable.wr(-1453186231), StringTable.wr(-1453167622)).Replace(StringTable.wr(-1453186192), StringTable.wr(-1453167622)));
+		((FileListItem)item).SetValid(true);
 		// The separator written here is what the constructor splits on; keep the two in step.
 		this.results.Add(this.currentName + StringTable.wr(-1453167699) + item.Tag.ToString());
 	}

@@ -44,14 +44,14 @@ public class MainWindowTests : SettingsRestored
 
         Ui.Answer(() => Ui.Call(form, "m_fileList_DragDrop", Ui.Drop(paths[0], missing, paths[1], paths[0])), Ui.MessageBox(boxes));
 
-        Assert.Equal(paths, Files(form).Items.Cast<FileListItem>().Select(item => item.gr()));
+        Assert.Equal(paths, Files(form).Items.Cast<FileListItem>().Select(item => item.GetOriginalPath()));
         Assert.Equal("5" + StringTable.wr(-1453176082), Files(form).Items[0].SubItems[1].Text);
         Assert.Contains(missing, Assert.Single(boxes));
         Files(form).Items[1].Selected = true;
         Ui.Call(form, "m_fileUpMenuItem_Click");
         Assert.Equal(paths[1], Files(form).Items[0].Tag);
         Ui.Call(form, "m_removeFilesMenuItem_Click");
-        Assert.Equal(paths[0], Assert.Single(Files(form).Items.Cast<FileListItem>()).gr());
+        Assert.Equal(paths[0], Assert.Single(Files(form).Items.Cast<FileListItem>()).GetOriginalPath());
         Shut(form);
     }
 

@@ -39,7 +39,7 @@ public class RuleTests
     private static string NewName(string name, object rule)
     {
         ListView files = Preview(Ui.Files(name), Rules(rule));
-        Assert.Equal(Path.Combine(Path.GetDirectoryName((string)files.Items[0].Tag), files.Items[0].SubItems[2].Text), ((FileListItem)files.Items[0]).gq());
+        Assert.Equal(Path.Combine(Path.GetDirectoryName((string)files.Items[0].Tag), files.Items[0].SubItems[2].Text), ((FileListItem)files.Items[0]).GetNewPath());
         return files.Items[0].SubItems[2].Text;
     }
 
@@ -175,6 +175,6 @@ public class RuleTests
         Assert.Equal(new[] { false, false, true }, files.Items.Cast<FileListItem>().Select(item => item.IsValid()));
         Assert.Equal(Color.Red, files.Items[1].SubItems[2].ForeColor);
         Assert.Equal("b.txt", files.Items[2].SubItems[2].Text);
-        Assert.Contains(((FileListItem)files.Items[0]).gq(), Assert.Single(boxes));
+        Assert.Contains(((FileListItem)files.Items[0]).GetNewPath(), Assert.Single(boxes));
     }
 }
