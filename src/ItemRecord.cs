@@ -16,17 +16,17 @@ public sealed class ItemRecord : ListViewItem
         Checked = true;
     }
 
-    public RuleDialogLauncher.RulesType wu()
+    public RuleDialogLauncher.RulesType GetRuleType()
     {
         return type;
     }
 
-    public void wu(object settings)
+    public void SetSettings(object settings)
     {
         this.settings = settings;
     }
 
-    public object zc()
+    public object GetSettings()
     {
         return settings;
     }

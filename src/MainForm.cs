@@ -165,21 +165,21 @@ public sealed class MainForm : Form
             return;
         ItemRecord rule = (ItemRecord)m_ruleList.SelectedItems[0];
         object settings = null;
-        if (rule.wu() == RuleDialogLauncher.RulesType.Replace)
+        if (rule.GetRuleType() == RuleDialogLauncher.RulesType.Replace)
         {
-            ReplaceDialog dialog = new ReplaceDialog((ReplaceOptions)rule.zc());
+            ReplaceDialog dialog = new ReplaceDialog((ReplaceOptions)rule.GetSettings());
             if (dialog.ShowDialog(this) == DialogResult.OK)
                 settings = dialog.GetResult();
         }
-        else if (rule.wu() == RuleDialogLauncher.RulesType.Change_Case)
+        else if (rule.GetRuleType() == RuleDialogLauncher.RulesType.Change_Case)
         {
-            CaseOptionsForm dialog = new CaseOptionsForm((CaseSettings)rule.zc());
+            CaseOptionsForm dialog = new CaseOptionsForm((CaseSettings)rule.GetSettings());
             if (dialog.ShowDialog(this) == DialogResult.OK)
                 settings = dialog.Result;
         }
-        else if (rule.wu() == RuleDialogLauncher.RulesType.Extension)
+        else if (rule.GetRuleType() == RuleDialogLauncher.RulesType.Extension)
         {
-            EditItemDialog dialog = new EditItemDialog((PrefixedLabel)rule.zc());
+            EditItemDialog dialog = new EditItemDialog((PrefixedLabel)rule.GetSettings());
             if (dialog.ShowDialog(this) == DialogResult.OK)
                 settings = dialog.GetResult();
         }
@@ -215,7 +215,7 @@ public sealed class MainForm : Form
         object[] rules = new object[m_ruleList.Items.Count];
         for (int i = 0; i < rules.Length; i++)
         {
-            rules[i] = ((ItemRecord)m_ruleList.Items[i]).zc();
+            rules[i] = ((ItemRecord)m_ruleList.Items[i]).GetSettings();
         }
         StateFiles.SaveArray(rules);
     }

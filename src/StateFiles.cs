@@ -114,7 +114,7 @@ public sealed class StateFiles
 
             for (int i = 0; i < pictureTagHandlerListView.Items.Count; i++)
             {
-                picture[i] = ((ItemRecord)pictureTagHandlerListView.Items[i]).zc();
+                picture[i] = ((ItemRecord)pictureTagHandlerListView.Items[i]).GetSettings();
             }
 
             if (sfd.ShowDialog() == DialogResult.OK)

@@ -215,22 +215,22 @@ public sealed class RenamePreviewBuilder
 			this.progressBar.Value++;
 			if (rule.Checked)
 			{
-				switch (rule.wu())
+				switch (rule.GetRuleType())
 				{
 				case RuleDialogLauncher.RulesType.Insert:
-					this.currentName = RuleApplier.cn((InsertSettings)rule.zc(), this.currentName, ((FileListItem)item).GetOriginalPath());
+					this.currentName = RuleApplier.cn((InsertSettings)rule.GetSettings(), this.currentName, ((FileListItem)item).GetOriginalPath());
 					continue;
 				case RuleDialogLauncher.RulesType.Replace:
-					this.currentName = RuleApplier.cn((ReplaceOptions)rule.zc(), this.currentName, ((FileListItem)item).GetOriginalPath());
+					this.currentName = RuleApplier.cn((ReplaceOptions)rule.GetSettings(), this.currentName, ((FileListItem)item).GetOriginalPath());
 					continue;
 				case RuleDialogLauncher.RulesType.Change_Case:
-					this.currentName = RuleApplier.cn((CaseSettings)rule.zc(), this.currentName);
+					this.currentName = RuleApplier.cn((CaseSettings)rule.GetSettings(), this.currentName);
 					continue;
 				case RuleDialogLauncher.RulesType.Delete:
-					this.currentName = RuleApplier.cn((TextRemovalOptions)rule.zc(), this.currentName);
+					this.currentName = RuleApplier.cn((TextRemovalOptions)rule.GetSettings(), this.currentName);
 					continue;
 				case RuleDialogLauncher.RulesType.Extension:
-					this.currentName = RuleApplier.cn((PrefixedLabel)rule.zc(), this.currentName);
+					this.currentName = RuleApplier.cn((PrefixedLabel)rule.GetSettings(), this.currentName);
 					continue;
 				case RuleDialogLauncher.RulesType.Incremental:
 					// The counter is seeded from the first numbering rule met and then shared
@@ -238,20 +238,20 @@ public sealed class RenamePreviewBuilder
 					// file to the next.
 					if (this.firstNumbering)
 					{
-						this.counter = ((NumberingOptions)rule.zc()).Start;
+						this.counter = ((NumberingOptions)rule.GetSettings()).Start;
 						this.firstNumbering = false;
 					}
 					// When repeats are allowed, numbering restarts whenever this file's directory
 					// differs from the previous file's. The file is found by its original path, so
 					// earlier rules do not hide it; IndexOf > 0 skips the first file.
-					if (((NumberingOptions)rule.zc()).AllowRepeats && this.originalPaths.IndexOf(item.Tag.ToString()) > 0 && Path.GetDirectoryName(this.currentName) != Path.GetDirectoryName(this.originalPaths[this.originalPaths.IndexOf(item.Tag.ToString()) - 1]))
+					if (((NumberingOptions)rule.GetSettings()).AllowRepeats && this.originalPaths.IndexOf(item.Tag.ToString()) > 0 && Path.GetDirectoryName(this.currentName) != Path.GetDirectoryName(this.originalPaths[this.originalPaths.IndexOf(item.Tag.ToString()) - 1]))
 					{
-						this.counter = ((NumberingOptions)rule.zc()).Start;
+						this.counter = ((NumberingOptions)rule.GetSettings()).Start;
 					}
-					this.currentName = RuleApplier.cn((NumberingOptions)rule.zc(), this.currentName, this.counter);
+					this.currentName = RuleApplier.cn((NumberingOptions)rule.GetSettings(), this.currentName, this.counter);
 					// The step is applied after use, so with start 1 and step 2 the files get 1,
 					// 3, 5.
-					this.counter += ((NumberingOptions)rule.zc()).Step;
+					this.counter += ((NumberingOptions)rule.GetSettings()).Step;
 					continue;
 				}
 				// An unrecognised rule type stops all further rules for this file, and the file is
@@ -352,7 +352,7 @@ public sealed class RuleItemBuilder
 			description += StringTable.wr(-1453185810);
 		}
 		ItemRecord item = new ItemRecord(StringTable.wr(-1453186034), description, options, RuleDialogLauncher.RulesType.Incremental);
-		item.wu(options);
+		item.SetSettings(options);
 		rules.Items.Add(item);
 		AppHelpers.AutoSizeColumns(rules);
 	}
@@ -404,7 +404,7 @@ public sealed class RuleItemBuilder
 			description += StringTable.wr(-1453185278);
 		}
 		ItemRecord item = new ItemRecord(StringTable.wr(-1453174016), description, options, RuleDialogLauncher.RulesType.Replace);
-		item.wu(options);
+		item.SetSettings(options);
 		rules.Items.Add(item);
 		AppHelpers.AutoSizeColumns(rules);
 	}
@@ -421,7 +421,7 @@ public sealed class RuleItemBuilder
 			description += StringTable.wr(-1453185387);
 		}
 		ItemRecord item = new ItemRecord(StringTable.wr(-1453185358), description, options, RuleDialogLauncher.RulesType.Extension);
-		item.wu(options);
+		item.SetSettings(options);
 		rules.Items.Add(item);
 		AppHelpers.AutoSizeColumns(rules);
 	}
@@ -466,7 +466,7 @@ public sealed class RuleItemBuilder
 			description += StringTable.wr(-1453180510);
 		}
 		ItemRecord item = new ItemRecord(StringTable.wr(-1453180474), description, options, RuleDialogLauncher.RulesType.Change_Case);
-		item.wu(options);
+		item.SetSettings(options);
 		rules.Items.Add(item);
 		AppHelpers.AutoSizeColumns(rules);
 	}
@@ -534,7 +534,7 @@ public sealed class RuleItemBuilder
 			text += StringTable.wr(-1453185278);
 		}
 		item = new ItemRecord(StringTable.wr(-1453170766), text, options, RuleDialogLauncher.RulesType.Delete);
-		item.wu(options);
+		item.SetSettings(options);
 		rules.Items.Add(item);
 		AppHelpers.AutoSizeColumns(rules);
 	}
@@ -594,7 +594,7 @@ public sealed class RuleItemBuilder
 			description += StringTable.wr(-1453180850);
 		}
 		ItemRecord item = new ItemRecord(StringTable.wr(-1453168203), description, options, RuleDialogLauncher.RulesType.Insert);
-		item.wu(options);
+		item.SetSettings(options);
 		rules.Items.Add(item);
 		AppHelpers.AutoSizeColumns(rules);
 	}

@@ -69,8 +69,8 @@ public class MainWindowTests : SettingsRestored
             Ui.Click(dialog, "btnOk");
         });
 
-        Assert.Equal(new[] { "c" }, ((ReplaceOptions)((ItemRecord)Rules(form).Items[0]).zc()).Find);
-        Assert.IsType<PrefixedLabel>(((ItemRecord)Rules(form).Items[1]).zc());
+        Assert.Equal(new[] { "c" }, ((ReplaceOptions)((ItemRecord)Rules(form).Items[0]).GetSettings()).Find);
+        Assert.IsType<PrefixedLabel>(((ItemRecord)Rules(form).Items[1]).GetSettings());
         Assert.Equal(2, Rules(form).Items.Count);
         Shut(form);
     }
