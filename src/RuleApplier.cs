@@ -16,7 +16,7 @@ public static class RuleApplier
     /// Inserts the text, filled from the original file, at the chosen place; with the overwrite
     /// flag it takes the place of as many characters as it holds.
     /// </summary>
-    public static string cn(InsertSettings settings, string path, string original)
+    public static string Apply(InsertSettings settings, string path, string original)
     {
         string name = Path.GetFileNameWithoutExtension(path);
         string text = AppHelpers.ExpandTemplate(settings.GetText(), original);
@@ -56,7 +56,7 @@ public static class RuleApplier
     /// Replaces each find term with the replacement filled from the original file: all
     /// occurrences, the first, the last or the Nth (left unchanged when there are fewer).
     /// </summary>
-    public static string cn(ReplaceOptions options, string path, string original)
+    public static string Apply(ReplaceOptions options, string path, string original)
     {
         string name = Part(path, options.ReplaceExtensions);
         string replacement = AppHelpers.ExpandTemplate(options.Replace, original);
@@ -81,7 +81,7 @@ public static class RuleApplier
         return Join(path, name, options.ReplaceExtensions);
     }
 
-    public static string cn(CaseSettings settings, string path)
+    public static string Apply(CaseSettings settings, string path)
     {
         string name = Part(path, !settings.IgnoreFileExtention);
         StringBuilder result = new StringBuilder(name.Length);
@@ -118,7 +118,7 @@ public static class RuleApplier
         return Join(path, result.ToString(), !settings.IgnoreFileExtention);
     }
 
-    public static string cn(TextRemovalOptions options, string path)
+    public static string Apply(TextRemovalOptions options, string path)
     {
         string name = Part(path, options.GetIsActive());
         int start = Clamp(options.GetStartPosition(), name);
@@ -150,12 +150,12 @@ public static class RuleApplier
         return Join(path, name, options.GetIsActive());
     }
 
-    public static string cn(PrefixedLabel extension, string path)
+    public static string Apply(PrefixedLabel extension, string path)
     {
         return Join(path, Path.GetFileNameWithoutExtension(path) + extension.GetDisplayName(), true);
     }
 
-    public static string cn(NumberingOptions options, string path, int counter)
+    public static string Apply(NumberingOptions options, string path, int counter)
     {
         string name = Path.GetFileNameWithoutExtension(path);
         string number = options.LeadingZeros ? counter.ToString("000") : counter.ToString();

@@ -218,19 +218,19 @@ public sealed class RenamePreviewBuilder
 				switch (rule.GetRuleType())
 				{
 				case RuleDialogLauncher.RulesType.Insert:
-					this.currentName = RuleApplier.cn((InsertSettings)rule.GetSettings(), this.currentName, ((FileListItem)item).GetOriginalPath());
+					this.currentName = RuleApplier.Apply((InsertSettings)rule.GetSettings(), this.currentName, ((FileListItem)item).GetOriginalPath());
 					continue;
 				case RuleDialogLauncher.RulesType.Replace:
-					this.currentName = RuleApplier.cn((ReplaceOptions)rule.GetSettings(), this.currentName, ((FileListItem)item).GetOriginalPath());
+					this.currentName = RuleApplier.Apply((ReplaceOptions)rule.GetSettings(), this.currentName, ((FileListItem)item).GetOriginalPath());
 					continue;
 				case RuleDialogLauncher.RulesType.Change_Case:
-					this.currentName = RuleApplier.cn((CaseSettings)rule.GetSettings(), this.currentName);
+					this.currentName = RuleApplier.Apply((CaseSettings)rule.GetSettings(), this.currentName);
 					continue;
 				case RuleDialogLauncher.RulesType.Delete:
-					this.currentName = RuleApplier.cn((TextRemovalOptions)rule.GetSettings(), this.currentName);
+					this.currentName = RuleApplier.Apply((TextRemovalOptions)rule.GetSettings(), this.currentName);
 					continue;
 				case RuleDialogLauncher.RulesType.Extension:
-					this.currentName = RuleApplier.cn((PrefixedLabel)rule.GetSettings(), this.currentName);
+					this.currentName = RuleApplier.Apply((PrefixedLabel)rule.GetSettings(), this.currentName);
 					continue;
 				case RuleDialogLauncher.RulesType.Incremental:
 					// The counter is seeded from the first numbering rule met and then shared
@@ -248,7 +248,7 @@ public sealed class RenamePreviewBuilder
 					{
 						this.counter = ((NumberingOptions)rule.GetSettings()).Start;
 					}
-					this.currentName = RuleApplier.cn((NumberingOptions)rule.GetSettings(), this.currentName, this.counter);
+					this.currentName = RuleApplier.Apply((NumberingOptions)rule.GetSettings(), this.currentName, this.counter);
 					// The step is applied after use, so with start 1 and step 2 the files get 1,
 					// 3, 5.
 					this.counter += ((NumberingOptions)rule.GetSettings()).Step;
