@@ -28,7 +28,7 @@ public sealed class AppHelpers
     public static string[] FileInfoKeys = new string[9] { StringTable.wr(-1453178625), StringTable.wr(-1453178641), StringTable.wr(-1453178853), StringTable.wr(-1453178827), StringTable.wr(-1453178841), StringTable.wr(-1453178799), StringTable.wr(-1453178814), StringTable.wr(-1453178753), StringTable.wr(-1453177961) };
     public static string[] MediaInfoKeys = new string[9] { StringTable.wr(-1453177971), StringTable.wr(-1453177924), StringTable.wr(-1453177939), StringTable.wr(-1453177893), StringTable.wr(-1453177858), StringTable.wr(-1453177874), StringTable.wr(-1453178082), StringTable.wr(-1453178101), StringTable.wr(-1453178053) };
     public static string[] ExifTagKeys = new string[19] { StringTable.wr(-1453178069), StringTable.wr(-1453178043), StringTable.wr(-1453177996), StringTable.wr(-1453178008), StringTable.wr(-1453178213), StringTable.wr(-1453178230), StringTable.wr(-1453178205), StringTable.wr(-1453178152), StringTable.wr(-1453178124), StringTable.wr(-1453178144), StringTable.wr(-1453178344), StringTable.wr(-1453178315), StringTable.wr(-1453178322), StringTable.wr(-1453178301), StringTable.wr(-1453178260), StringTable.wr(-1453177469), StringTable.wr(-1453177433), StringTable.wr(-1453177377), StringTable.wr(-1453177394) };
-    public static string[] IgnoredTagKeys = new string[4] { StringTable.wr(-1453177369), StringTable.wr(-1453177582), StringTable.wr(-1453177586), StringTable.wr(-1453177538) };
+    public static string[] MovieKeys = new string[4] { StringTable.wr(-1453177369), StringTable.wr(-1453177582), StringTable.wr(-1453177586), StringTable.wr(-1453177538) };
     /// <summary>
     /// Opens a multi-select file dialog and adds each chosen path that is not already in the list.
     /// The column sizes are refreshed once, after all files are added.
@@ -47,7 +47,7 @@ public sealed class AppHelpers
                 {
                     // Skips a path when an item already in the list reports the same value through
                     // GetOriginalPath(), so picking a file twice does not add it twice.
-                    if (!MainForm_DragDrop(s, LV))
+                    if (!IsListed(s, LV))
                     {
                         FileInfo file = new FileInfo(s);
                         // Icons are keyed by file name only, so two files with the same name in
@@ -70,7 +70,7 @@ public sealed class AppHelpers
     /// Returns true as soon as an existing item matches the given path through GetOriginalPath(). It
     /// returns false for an empty list.
     /// </summary>
-    private static bool MainForm_DragDrop(string s, ListView LV)
+    private static bool IsListed(string s, ListView LV)
     {
         foreach (FileListItem lv in LV.Items)
         {
@@ -93,7 +93,7 @@ public sealed class AppHelpers
         {
             if (File.Exists(filename)) //Verifies if it is an actual file
             {
-                if (!MainForm_DragDrop(filename, LV))
+                if (!IsListed(filename, LV))
                 {
                     FileInfo file = new FileInfo(filename);
                     if (!LV.SmallImageList.Images.ContainsKey(Path.GetFileName(filename)))
@@ -366,23 +366,23 @@ public sealed class AppHelpers
     {
         ResultText = s;
         FileData(filename);
-        ExifData(filename);
-        ExifData2(filename);
-        Exif3Data(filename);
+        MusicData(filename);
+        PictureData(filename);
+        MovieData(filename);
         s = ResultText;
         ResultText = string.Empty;
         return s;
     }
 
     /// <summary>
-    /// Video keys are filled only for one extension. For any other file, the wrapped ignored keys
+    /// Video keys are filled only for one extension. For any other file, the wrapped video keys
     /// are removed from the text.
     /// </summary>
-    private static void Exif3Data(string filename)
+    private static void MovieData(string filename)
     {
         if (Path.GetExtension(filename).ToLower() != StringTable.wr(-1453175469))
         {
-            foreach (string tag in IgnoredTagKeys)
+            foreach (string tag in MovieKeys)
             {
                 ResultText = ResultText.Replace(StringTable.wr(-1453175484) + tag + StringTable.wr(-1453175473), string.Empty);
             }
@@ -442,7 +442,7 @@ public sealed class AppHelpers
     /// If the picture data cannot be read, every wrapped picture key is removed and no value is
     /// looked up.
     /// </summary>
-    private static void ExifData2(string filename)
+    private static void PictureData(string filename)
     {
         try
         {
@@ -475,73 +475,73 @@ public sealed class AppHelpers
         }
         if (check(StringTable.wr(-1453175555)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(270)); //Image Description
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(270)); //Image Description
         }
         if (check(StringTable.wr(-1453175779)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(271)); //Equipment make
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(271)); //Equipment make
         }
         if (check(StringTable.wr(-1453175800)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(272)); //Equipment model
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(272)); //Equipment model
         }
         if (check(StringTable.wr(-1453175769)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(282)); //X Resolution
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(282)); //X Resolution
         }
         if (check(StringTable.wr(-1453175720)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(283)); //Y Resolution
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(283)); //Y Resolution
         }
         if (check(StringTable.wr(-1453175683)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(305)); //Software used
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(305)); //Software used
         }
         if (check(StringTable.wr(-1453174891)))
         {
             // Some characters are replaced in the date and exposure values before they are put in
             // the name.
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(306).Replace(StringTable.wr(-1453176279), string.Empty)); //Image DateTime
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(306).Replace(StringTable.wr(-1453176279), string.Empty)); //Image DateTime
         }
         if (check(StringTable.wr(-1453174899)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(33434).Replace(StringTable.wr(-1453176287), StringTable.wr(-1453174879))); //ExposureTime
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(33434).Replace(StringTable.wr(-1453176287), StringTable.wr(-1453174879))); //ExposureTime
         }
         if (check(StringTable.wr(-1453174871)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(34850)); //ExposureProgram
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(34850)); //ExposureProgram
         }
         if (check(StringTable.wr(-1453174834)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(34855)); //ISOSpeedRatings
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(34855)); //ISOSpeedRatings
         }
         if (check(StringTable.wr(-1453174801)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(37121)); //ComponentsConfiguration
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(37121)); //ComponentsConfiguration
         }
         if (check(StringTable.wr(-1453174988)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(37380)); //ExposureBiasValue
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(37380)); //ExposureBiasValue
         }
         if (check(StringTable.wr(-1453174953)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(37381).Replace(StringTable.wr(-1453176287), StringTable.wr(-1453174879))); //MaxApertureValue
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(37381).Replace(StringTable.wr(-1453176287), StringTable.wr(-1453174879))); //MaxApertureValue
         }
         if (check(StringTable.wr(-1453174921)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(37383)); //MeteringMode
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(37383)); //MeteringMode
         }
         if (check(StringTable.wr(-1453174933)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(37385)); //FlashMode
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(37385)); //FlashMode
         }
         if (check(StringTable.wr(-1453175162)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(37386)); //Focal length
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(37386)); //Focal length
         }
         if (check(StringTable.wr(-1453175109)))
         {
-            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifData(33437).Replace(StringTable.wr(-1453176287), StringTable.wr(-1453174879))); //FNumber
+            ResultText = ResultText.Replace(StringTable.wr(-1453167646), ExifValue(33437).Replace(StringTable.wr(-1453176287), StringTable.wr(-1453174879))); //FNumber
         }
     }
 
@@ -549,53 +549,53 @@ public sealed class AppHelpers
     /// Reads one tag by its numeric id from the collection loaded for the current file and trims
     /// trailing spaces.
     /// </summary>
-    private static string ExifData(int tag)
+    private static string ExifValue(int tag)
     {
         string s = exifTags[tag].Value;
         return s.TrimEnd(new char[] { ' ' });
     }
 
     /// <summary>
-    /// Music tag keys: each key found is first swapped for the placeholder and then filled by Meta
-    /// or Meta2.
+    /// Music tag keys: each key found is first swapped for the placeholder and then filled by
+    /// Id3FrameText or Id3FramePresence.
     /// </summary>
-    private static void ExifData(string filename)
+    private static void MusicData(string filename)
     {
         if (check(StringTable.wr(-1453175088)))
         {
-            Meta(StringTable.wr(-1453175089), filename);
+            Id3FrameText(StringTable.wr(-1453175089), filename);
         }
         if (check(StringTable.wr(-1453175056)))
         {
-            Meta(StringTable.wr(-1453175059), filename);
+            Id3FrameText(StringTable.wr(-1453175059), filename);
         }
         if (check(StringTable.wr(-1453175274)))
         {
-            Meta(StringTable.wr(-1453175288), filename);
+            Id3FrameText(StringTable.wr(-1453175288), filename);
         }
         if (check(StringTable.wr(-1453175235)))
         {
-            Meta2(StringTable.wr(-1453175204), filename);
+            Id3FramePresence(StringTable.wr(-1453175204), filename);
         }
         if (check(StringTable.wr(-1453175231)))
         {
-            Meta(StringTable.wr(-1453175171), filename);
+            Id3FrameText(StringTable.wr(-1453175171), filename);
         }
         if (check(StringTable.wr(-1453175194)))
         {
-            Meta(StringTable.wr(-1453178478), filename);
+            Id3FrameText(StringTable.wr(-1453178478), filename);
         }
         if (check(StringTable.wr(-1453178489)))
         {
-            Meta(StringTable.wr(-1453178436), filename);
+            Id3FrameText(StringTable.wr(-1453178436), filename);
         }
         if (check(StringTable.wr(-1453178463)))
         {
-            Meta(StringTable.wr(-1453178403), filename);
+            Id3FrameText(StringTable.wr(-1453178403), filename);
         }
         if (check(StringTable.wr(-1453178426)))
         {
-            Meta(StringTable.wr(-1453178382), filename);
+            Id3FrameText(StringTable.wr(-1453178382), filename);
         }
     }
 
@@ -604,7 +604,7 @@ public sealed class AppHelpers
     /// placeholder still left afterwards is cleared, so a tag that is missing, a file with another
     /// extension, or a read error all give empty text.
     /// </summary>
-    private static void Meta(string id3tag, string mp3file)
+    private static void Id3FrameText(string id3tag, string mp3file)
     {
         try
         {
@@ -634,10 +634,10 @@ public sealed class AppHelpers
     }
 
     /// <summary>
-    /// Like Meta, but puts one of two fixed strings in place of the placeholder, depending on
-    /// whether a matching frame exists. Other extensions and read errors give empty text.
+    /// Like Id3FrameText, but puts one of two fixed strings in place of the placeholder, depending
+    /// on whether a matching frame exists. Other extensions and read errors give empty text.
     /// </summary>
-    private static void Meta2(string id3tag, string mp3file)
+    private static void Id3FramePresence(string id3tag, string mp3file)
     {
         try
         {

@@ -709,7 +709,7 @@ public sealed class TemplatePickerForm : Form
 		{
 			this.keyComboBox.Items.Add(key);
 		}
-		string[] ignoredTagKeys = AppHelpers.IgnoredTagKeys;
+		string[] ignoredTagKeys = AppHelpers.MovieKeys;
 		foreach (string key in ignoredTagKeys)
 		{
 			this.keyComboBox.Items.Add(key);
