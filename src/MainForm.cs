@@ -32,8 +32,8 @@ public sealed class MainForm : Form
     {
         SettingsFile settings = new SettingsFile();
         WindowPositioner.LoadPositionSettings(settings);
-        m_darkMenuItem.Checked = settings.GetEnabled();
-        if (settings.GetEnabled())
+        m_darkMenuItem.Checked = settings.GetInterfaceDark();
+        if (settings.GetInterfaceDark())
             ThemeApplier.ApplyTheme(this);
         string[] location = settings.GetFirstSection()["PositionX"].ToString().Split(',');
         string[] size = settings.GetFirstSection()["Size"].ToString().Split(',');
@@ -292,7 +292,7 @@ public sealed class MainForm : Form
 
     private void m_darkMenuItem_Click(object sender, EventArgs e)
     {
-        new SettingsFile().SetEnabled(!m_darkMenuItem.Checked);
+        new SettingsFile().SetInterfaceDark(!m_darkMenuItem.Checked);
         m_darkMenuItem.Checked = !m_darkMenuItem.Checked;
         if (m_darkMenuItem.Checked)
             ThemeApplier.ApplyTheme(this);

@@ -10,9 +10,9 @@ public sealed class SettingsFile
 {
     #region Variables
     /// <summary>
-    /// Value of the enabled setting stored in the settings file
+    /// Value of the dark interface setting stored in the settings file
     /// </summary>
-    bool isEnabled = false;
+    bool isInterfaceDark = false;
 
     /// <summary>
     /// Settings read from the first section of the settings file
@@ -32,30 +32,30 @@ public sealed class SettingsFile
 
     #region Interface Variables Methods
     /// <summary>
-    /// Gets the enabled setting.
+    /// Gets the dark interface setting.
     /// </summary>
     /// <returns>
-    /// The value of the enabled setting.
+    /// The value of the dark interface setting.
     /// </returns>
-    public bool GetEnabled()
+    public bool GetInterfaceDark()
     {
-        return isEnabled;
+        return isInterfaceDark;
     }
 
     /// <summary>
-    /// Sets the enabled setting and writes it to the settings file.
+    /// Sets the dark interface setting and writes it to the settings file.
     /// </summary>
     /// <param name="value">
-    /// The new value of the enabled setting.
+    /// The new value of the dark interface setting.
     /// </param>
-    public void SetEnabled(bool value)
+    public void SetInterfaceDark(bool value)
     {
-        isEnabled = value;
+        isInterfaceDark = value;
 
         string[] splitedFile = GetSplitedData();
         // If the key is missing, SearchFor returns -1 and indexing with it throws
         // IndexOutOfRangeException.
-        splitedFile[SearchFor(splitedFile, "GetInterfaceDark=")] = "GetInterfaceDark=" + isEnabled.ToString();
+        splitedFile[SearchFor(splitedFile, "GetInterfaceDark=")] = "GetInterfaceDark=" + isInterfaceDark.ToString();
         WriteAllText(splitedFile);
     }
 
@@ -77,8 +77,8 @@ public sealed class SettingsFile
     /// </summary>
     public SettingsFile()
     {
-        // Parsing depends on a fixed line layout. Line 1 holds the enabled flag as key=value.
-        // Lines from index 3 fill the first section until a line contains the localized
+        // Parsing depends on a fixed line layout. Line 1 holds the dark interface flag as
+        // key=value. Lines from index 3 fill the first section until a line contains the localized
         // FirstUseOptions header. All remaining lines fill the second section.
         if (System.IO.File.Exists(SettingsPath))
         {
@@ -89,7 +89,7 @@ public sealed class SettingsFile
             int         positionInArray = 1;
 
             // The first value part is taken, so a value that itself contains '=' is cut short.
-            isEnabled = bool.Parse(fileArray[positionInArray].Split(new string[] { "=", "\r\n" }, StringSplitOptions.RemoveEmptyEntries)[1]);
+            isInterfaceDark = bool.Parse(fileArray[positionInArray].Split(new string[] { "=", "\r\n" }, StringSplitOptions.RemoveEmptyEntries)[1]);
             positionInArray += 2;
 
             do
@@ -218,16 +218,16 @@ public sealed class SettingsFile
     }
 
     /// <summary>
-    /// Sets the flag setting.
+    /// Sets the auto exit setting.
     /// </summary>
-    /// <param name="getDarkValue">
+    /// <param name="enabled">
     /// The value to save.
     /// </param>
-    public static void SetFlag(bool getDarkValue)
+    public static void SetAutoExit(bool enabled)
     {
         string[] splitedFile = GetSplitedData();
 
-        splitedFile[SearchFor(splitedFile, "AutoExit=")] = "AutoExit=" + getDarkValue.ToString();
+        splitedFile[SearchFor(splitedFile, "AutoExit=")] = "AutoExit=" + enabled.ToString();
 
         WriteAllText(splitedFile);
     }
@@ -282,12 +282,12 @@ public sealed class SettingsFile
 
     #region Other Settings
     /// <summary>
-    /// Sets the show dialogs setting.
+    /// Sets the scroll on new item setting.
     /// </summary>
     /// <param name="enabled">
     /// The value to save.
     /// </param>
-    public static void SetShowDialogs(bool enabled)
+    public static void SetScrollOnNewItem(bool enabled)
     {
         string[] splitedFile = GetSplitedData();
 
@@ -297,15 +297,15 @@ public sealed class SettingsFile
     }
 
     /// <summary>
-    /// Sets the always on top setting.
+    /// Sets the auto select setting.
     /// </summary>
     /// <param name="enabled">
     /// The value to apply and save.
     /// </param>
-    public static void SetAlwaysOnTop(bool enabled)
+    public static void SetAutoSelect(bool enabled)
     {
         // The setting is applied at once, before it is saved to the file.
-        WindowPositioner.SetPositionApplied(enabled);
+        WindowPositioner.SetAutoSelect(enabled);
 
         string[] splitedFile = GetSplitedData();
 
@@ -315,12 +315,12 @@ public sealed class SettingsFile
     }
 
     /// <summary>
-    /// Sets the internal flag setting.
+    /// Sets the form menu and toolbar setting.
     /// </summary>
     /// <param name="enabled">
     /// The value to save.
     /// </param>
-    internal static void SetInternalFlag(bool enabled)
+    internal static void SetFormMenuAndToolbar(bool enabled)
     {
         string[] splitedFile = GetSplitedData();
 

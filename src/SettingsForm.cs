@@ -96,10 +96,10 @@ public sealed partial class SettingsForm : Form
 
     private void btnApply_Click(object sender, EventArgs e)
     {
-        SettingsFile.SetFlag(chkAutoExit.Checked);
+        SettingsFile.SetAutoExit(chkAutoExit.Checked);
         SettingsFile.SetStartPosition(cmbbxOpenFileMetadataPanel.SelectedItem, locationForFileMetadataPanel);
-        SettingsFile.SetAlwaysOnTop(chkAutoSelect.Checked);
-        SettingsFile.SetInternalFlag(chkFormMenuAndToolbar.Checked);
+        SettingsFile.SetAutoSelect(chkAutoSelect.Checked);
+        SettingsFile.SetFormMenuAndToolbar(chkFormMenuAndToolbar.Checked);
 
         WindowPositioner.LoadPositionSettings(new SettingsFile());
 

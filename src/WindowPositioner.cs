@@ -5,7 +5,7 @@ public static class WindowPositioner
 {
     private static SettingsFile.WindowPosition position;
     private static Point customLocation;
-    private static bool positionApplied;
+    private static bool autoSelect;
 
     public static void LoadPositionSettings(SettingsFile userSettings)
     {
@@ -46,13 +46,13 @@ public static class WindowPositioner
         }
     }
 
-    internal static bool GetPositionApplied()
+    internal static bool GetAutoSelect()
     {
-        return positionApplied;
+        return autoSelect;
     }
 
-    internal static void SetPositionApplied(bool applied)
+    internal static void SetAutoSelect(bool enabled)
     {
-        positionApplied = applied;
+        autoSelect = enabled;
     }
 }
