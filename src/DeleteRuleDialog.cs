@@ -43,13 +43,13 @@ public sealed class DeleteRuleDialog : Form
         }
         TextRemovalOptions delete = new TextRemovalOptions();
         delete.SetWhereToRemove(where);
-        delete.SetToLowercase(m_chkIgnoreCase.Checked);
+        delete.SetIgnoreCase(m_chkIgnoreCase.Checked);
         if (textMode)
             delete.ProcessText(m_txtTerms.Text);
         delete.SetStartPosition((int)m_numStart.Value);
         delete.SetEndPosition((int)m_numFrom.Value);
         delete.SetPositionIndex((int)m_numTo.Value);
-        delete.SetIsActive(m_chkExtension.Checked);
+        delete.SetIncludeExtension(m_chkExtension.Checked);
         m_delete = delete;
 
         DialogResult = DialogResult.OK;

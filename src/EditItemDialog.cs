@@ -34,8 +34,8 @@ public sealed class EditItemDialog : Form
         InitializeComponent();
         WindowPositioner.ApplyPosition(this);
 
-        interpretNegativeNumbersAsIndecesCheckBox.Checked = tagContainer.GetActive();
-        tagHanlderTextBox.Text = tagContainer.GetDisplayName().TrimStart('.');
+        interpretNegativeNumbersAsIndecesCheckBox.Checked = tagContainer.GetOverwrite();
+        tagHanlderTextBox.Text = tagContainer.GetExtension().TrimStart('.');
     }
 
     protected override void Dispose(bool disposing)
@@ -163,7 +163,7 @@ public sealed class EditItemDialog : Form
         if (!AppHelpers.ContainsBlockedTokensOrSeparator(tagHanlderTextBox.Text) && tagHanlderTextBox.Text.Length > 0)
         {
             PrefixedLabel tagContainer = new PrefixedLabel(tagHanlderTextBox.Text);
-            tagContainer.SetActive(interpretNegativeNumbersAsIndecesCheckBox.Checked);
+            tagContainer.SetOverwrite(interpretNegativeNumbersAsIndecesCheckBox.Checked);
 
             this.coTagContainer = tagContainer;
 

@@ -40,7 +40,7 @@ public sealed class InsertRuleDialog : Form
 
     private void m_okBtn_Click(object sender, EventArgs e)
     {
-        if (m_txtInsert.Text.Length == 0 || (IsTextMode() && m_txtLines.Text.Length == 0))
+        if (m_txtInsert.Text.Length == 0 || (IsTextMode() && m_txtTerms.Text.Length == 0))
         {
             AppHelpers.ShowError(Loc.Instance.GetString("Err_MissInfo"));
             return;
@@ -50,8 +50,8 @@ public sealed class InsertRuleDialog : Form
         insert.SetWhereToInsert((InsertSettings.WhereToInsert)m_cmbWhere.SelectedItem);
         insert.SetPosition((int)m_numPosition.Value);
         if (IsTextMode())
-            insert.SetLinesFromText(m_txtLines.Text);
-        insert.SetFlag(m_chkOverwrite.Checked);
+            insert.SetTermsFromText(m_txtTerms.Text);
+        insert.SetOverwrite(m_chkOverwrite.Checked);
         m_insert = insert;
 
         DialogResult = DialogResult.OK;
@@ -65,7 +65,7 @@ public sealed class InsertRuleDialog : Form
 
     private void m_txtLines_TextChanged(object sender, EventArgs e)
     {
-        AppHelpers.StripTokensWithTooltip(m_txtLines);
+        AppHelpers.StripTokensWithTooltip(m_txtTerms);
     }
 
     protected override void Dispose(bool disposing)
@@ -83,8 +83,8 @@ public sealed class InsertRuleDialog : Form
     private TextBox m_txtInsert;
     private ComboBox m_cmbWhere;
     private NumericUpDown m_numPosition;
-    private Label m_lblLines;
-    private TextBox m_txtLines;
+    private Label m_lblTerms;
+    private TextBox m_txtTerms;
     private CheckBox m_chkOverwrite;
     private Button m_okBtn;
     private Button m_cancelBtn;
@@ -94,8 +94,8 @@ public sealed class InsertRuleDialog : Form
         this.m_txtInsert = new System.Windows.Forms.TextBox();
         this.m_cmbWhere = new System.Windows.Forms.ComboBox();
         this.m_numPosition = new System.Windows.Forms.NumericUpDown();
-        this.m_lblLines = new System.Windows.Forms.Label();
-        this.m_txtLines = new System.Windows.Forms.TextBox();
+        this.m_lblTerms = new System.Windows.Forms.Label();
+        this.m_txtTerms = new System.Windows.Forms.TextBox();
         this.m_chkOverwrite = new System.Windows.Forms.CheckBox();
         this.m_okBtn = new System.Windows.Forms.Button();
         this.m_cancelBtn = new System.Windows.Forms.Button();
@@ -134,21 +134,21 @@ public sealed class InsertRuleDialog : Form
         this.m_numPosition.Size = new System.Drawing.Size(100, 20);
         this.m_numPosition.TabIndex = 2;
         // 
-        // m_lblLines
+        // m_lblTerms
         // 
-        this.m_lblLines.AutoSize = true;
-        this.m_lblLines.Location = new System.Drawing.Point(12, 73);
-        this.m_lblLines.Name = "m_lblLines";
-        this.m_lblLines.Size = new System.Drawing.Size(60, 13);
-        this.m_lblLines.Text = "Before/after:";
+        this.m_lblTerms.AutoSize = true;
+        this.m_lblTerms.Location = new System.Drawing.Point(12, 73);
+        this.m_lblTerms.Name = "m_lblTerms";
+        this.m_lblTerms.Size = new System.Drawing.Size(60, 13);
+        this.m_lblTerms.Text = "Before/after:";
         // 
-        // m_txtLines
+        // m_txtTerms
         // 
-        this.m_txtLines.Location = new System.Drawing.Point(90, 70);
-        this.m_txtLines.Name = "m_txtLines";
-        this.m_txtLines.Size = new System.Drawing.Size(290, 20);
-        this.m_txtLines.TabIndex = 3;
-        this.m_txtLines.TextChanged += new System.EventHandler(this.m_txtLines_TextChanged);
+        this.m_txtTerms.Location = new System.Drawing.Point(90, 70);
+        this.m_txtTerms.Name = "m_txtTerms";
+        this.m_txtTerms.Size = new System.Drawing.Size(290, 20);
+        this.m_txtTerms.TabIndex = 3;
+        this.m_txtTerms.TextChanged += new System.EventHandler(this.m_txtLines_TextChanged);
         // 
         // m_chkOverwrite
         // 
@@ -190,8 +190,8 @@ public sealed class InsertRuleDialog : Form
         this.Controls.Add(this.m_cancelBtn);
         this.Controls.Add(this.m_okBtn);
         this.Controls.Add(this.m_chkOverwrite);
-        this.Controls.Add(this.m_txtLines);
-        this.Controls.Add(this.m_lblLines);
+        this.Controls.Add(this.m_txtTerms);
+        this.Controls.Add(this.m_lblTerms);
         this.Controls.Add(this.m_numPosition);
         this.Controls.Add(this.m_cmbWhere);
         this.Controls.Add(this.m_txtInsert);

@@ -10,7 +10,7 @@ public sealed class InsertSettings : ISerializable
 {
     string _insert;
     WhereToInsert _whereToInsert = WhereToInsert.Beginning;
-    string[] _stringVariables;
+    string[] _terms;
     int _positionToInsert = -1;
     bool _overwrite;
 
@@ -44,9 +44,9 @@ public sealed class InsertSettings : ISerializable
     {
         SetText((string)info.GetValue("reInsert", typeof(string)));
         SetWhereToInsert((WhereToInsert)info.GetValue("reWhereToInsert", typeof(WhereToInsert)));
-        SetLines((string[])info.GetValue("reStringVariables", typeof(string[])));
+        SetTerms((string[])info.GetValue("reStringVariables", typeof(string[])));
         SetPosition((int)info.GetValue("rePositionToInsert", typeof(int)));
-        SetFlag((bool)info.GetValue("reOverwrite", typeof(bool)));
+        SetOverwrite((bool)info.GetValue("reOverwrite", typeof(bool)));
     }
 
     /// <summary>
@@ -65,12 +65,12 @@ public sealed class InsertSettings : ISerializable
         _insert = insert;
     }
 
-    public bool GetFlag()
+    public bool GetOverwrite()
     {
         return _overwrite;
     }
 
-    public void SetFlag(bool overwrite)
+    public void SetOverwrite(bool overwrite)
     {
         _overwrite = overwrite;
     }
@@ -91,22 +91,22 @@ public sealed class InsertSettings : ISerializable
         _positionToInsert = position;
     }
 
-    public string[] GetLines()
+    public string[] GetTerms()
     {
-        return _stringVariables;
+        return _terms;
     }
 
-    public void SetLines(string[] strVar)
+    public void SetTerms(string[] terms)
     {
-        _stringVariables = strVar;
+        _terms = terms;
     }
 
     /// <summary>
-    /// variables to fill up for the string varibales
+    /// the unique terms of the separator-joined text, in lowercase
     /// </summary>
-    public void SetLinesFromText(string strVar)
+    public void SetTermsFromText(string text)
     {
-        _stringVariables = AppHelpers.SplitUniqueTerms(strVar, true);
+        _terms = AppHelpers.SplitUniqueTerms(text, true);
     }
 
     /// <summary>
@@ -136,9 +136,9 @@ public sealed class InsertSettings : ISerializable
     {
         info.AddValue("reInsert", GetText());
         info.AddValue("reWhereToInsert", GetWhereToInsert());
-        info.AddValue("reStringVariables", GetLines());
+        info.AddValue("reStringVariables", GetTerms());
         info.AddValue("rePositionToInsert", GetPosition());
-        info.AddValue("reOverwrite", GetFlag());
+        info.AddValue("reOverwrite", GetOverwrite());
     }
     #endregion
 }

@@ -20,21 +20,21 @@ public sealed class NumberingOptions : ISerializable
         After,
         Random,
     };
-    private int m_LocationToInsertInName;
+    private int m_start;
     private int m_incrementStep;
     private bool m_isFixedNumOfDigits;
-    private bool m_isHexadecimal;
+    private bool m_allowRepeats;
     private IncrementalFrom m_incrementalFrom;
     private InsertIncrementalNumber m_insertIncrementalNumber;
 
     /// <summary>
     /// Leaves LeadingZeros false and both enums at their first member (ListOrder, Before).
     /// </summary>
-    public NumberingOptions(int locationToInsertInName, int incrementStep, bool isHex)
+    public NumberingOptions(int start, int incrementStep, bool allowRepeats)
     {
-        m_LocationToInsertInName = locationToInsertInName;
+        m_start = start;
         m_incrementStep = incrementStep;
-        m_isHexadecimal = isHex;
+        m_allowRepeats = allowRepeats;
     }
 
     // The special constructor is used to deserialize values.
@@ -48,13 +48,10 @@ public sealed class NumberingOptions : ISerializable
         this.Origin             = (IncrementalFrom)info.GetValue("m_incrementalFrom", typeof(IncrementalFrom));
     }
 
-    /// <summary>
-    /// Start exposes the field named for the insert position.
-    /// </summary>
     public int Start
     {
-        get { return m_LocationToInsertInName; }
-        set { m_LocationToInsertInName = value; }
+        get { return m_start; }
+        set { m_start = value; }
     }
 
     public int Step
@@ -71,8 +68,8 @@ public sealed class NumberingOptions : ISerializable
 
     public bool AllowRepeats
     {
-        get { return m_isHexadecimal; }
-        set { m_isHexadecimal = value; }
+        get { return m_allowRepeats; }
+        set { m_allowRepeats = value; }
     }
 
     public IncrementalFrom Origin

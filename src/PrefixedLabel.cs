@@ -3,20 +3,20 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 /// <summary>
-/// This class holds a Prefix
+/// This class holds an extension
 /// </summary>
 [Serializable()]
 public sealed class PrefixedLabel : ISerializable
 {
-    string _prefix;
+    string _extension;
     bool _overwrite;
 
     /// <summary>
     /// constructor
     /// </summary>
-    public PrefixedLabel(string pre)
+    public PrefixedLabel(string extension)
     {
-        _prefix = "." + pre;
+        _extension = "." + extension;
     }
 
     /// <summary>
@@ -26,28 +26,28 @@ public sealed class PrefixedLabel : ISerializable
     /// <param name="context">see <see cref="StreamingContext"/></param>
     public PrefixedLabel(SerializationInfo info, StreamingContext context)
     {
-        SetDisplayName((string)info.GetValue("rePrefix", typeof(string)));
-        SetActive((bool)info.GetValue("reOverwrite", typeof(bool)));
+        SetExtension((string)info.GetValue("rePrefix", typeof(string)));
+        SetOverwrite((bool)info.GetValue("reOverwrite", typeof(bool)));
     }
 
-    public string GetDisplayName()
+    public string GetExtension()
     {
-        return _prefix;
+        return _extension;
     }
 
-    public void SetDisplayName(string pre)
+    public void SetExtension(string extension)
     {
-        _prefix = pre;
+        _extension = extension;
     }
 
-    public bool GetActive()
+    public bool GetOverwrite()
     {
         return _overwrite;
     }
 
-    public void SetActive(bool ove)
+    public void SetOverwrite(bool overwrite)
     {
-        _overwrite = ove;
+        _overwrite = overwrite;
     }
 
     #region Serializer
@@ -59,8 +59,8 @@ public sealed class PrefixedLabel : ISerializable
     /// <param name="context">see <see cref="StreamingContext"/></param>
     void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
     {
-        info.AddValue("reOverwrite", GetActive());
-        info.AddValue("rePrefix", GetDisplayName());
+        info.AddValue("reOverwrite", GetOverwrite());
+        info.AddValue("rePrefix", GetExtension());
     }
     #endregion
 }

@@ -23,28 +23,28 @@ public static class RuleApplier
         switch (settings.GetWhereToInsert())
         {
             case InsertSettings.WhereToInsert.Beginning:
-                name = Insert(name, 0, text, settings.GetFlag());
+                name = Insert(name, 0, text, settings.GetOverwrite());
                 break;
             case InsertSettings.WhereToInsert.End:
-                name = Insert(name, name.Length, text, settings.GetFlag());
+                name = Insert(name, name.Length, text, settings.GetOverwrite());
                 break;
             case InsertSettings.WhereToInsert.SpecificPosition:
-                name = Insert(name, Clamp(settings.GetPosition(), name), text, settings.GetFlag());
+                name = Insert(name, Clamp(settings.GetPosition(), name), text, settings.GetOverwrite());
                 break;
             case InsertSettings.WhereToInsert.RandomPosition:
-                name = Insert(name, random.Next(name.Length + 1), text, settings.GetFlag());
+                name = Insert(name, random.Next(name.Length + 1), text, settings.GetOverwrite());
                 break;
             default:
                 // Before or after the first occurrence of each term; the terms are stored in
                 // lowercase, so case is ignored.
-                foreach (string line in settings.GetLines())
+                foreach (string term in settings.GetTerms())
                 {
-                    int index = name.IndexOf(line, StringComparison.OrdinalIgnoreCase);
+                    int index = name.IndexOf(term, StringComparison.OrdinalIgnoreCase);
                     if (index >= 0)
                     {
                         if (settings.GetWhereToInsert() == InsertSettings.WhereToInsert.AfterText)
-                            index += line.Length;
-                        name = Insert(name, index, text, settings.GetFlag());
+                            index += term.Length;
+                        name = Insert(name, index, text, settings.GetOverwrite());
                     }
                 }
                 break;
@@ -120,7 +120,7 @@ public static class RuleApplier
 
     public static string Apply(TextRemovalOptions options, string path)
     {
-        string name = Part(path, options.GetIsActive());
+        string name = Part(path, options.GetIncludeExtension());
         int start = Clamp(options.GetStartPosition(), name);
         switch (options.GetWhereToRemove())
         {
@@ -147,12 +147,12 @@ public static class RuleApplier
                 name = name.Remove(from, to - from);
                 break;
         }
-        return Join(path, name, options.GetIsActive());
+        return Join(path, name, options.GetIncludeExtension());
     }
 
     public static string Apply(PrefixedLabel extension, string path)
     {
-        return Join(path, Path.GetFileNameWithoutExtension(path) + extension.GetDisplayName(), true);
+        return Join(path, Path.GetFileNameWithoutExtension(path) + extension.GetExtension(), true);
     }
 
     public static string Apply(NumberingOptions options, string path, int counter)
@@ -185,7 +185,7 @@ public static class RuleApplier
     /// </summary>
     private static Regex Terms(TextRemovalOptions options)
     {
-        return new Regex(string.Join("|", Array.ConvertAll(options.GetTexts(), Regex.Escape)), options.GetToLowercase() ? RegexOptions.IgnoreCase : RegexOptions.None);
+        return new Regex(string.Join("|", Array.ConvertAll(options.GetTexts(), Regex.Escape)), options.GetIgnoreCase() ? RegexOptions.IgnoreCase : RegexOptions.None);
     }
 
     /// <summary>

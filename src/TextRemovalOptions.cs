@@ -10,7 +10,7 @@ using System.Runtime.Serialization;
 public sealed class TextRemovalOptions : ISerializable
 {
     private string[] textToRemove;
-    private bool isEnabled;
+    private bool includeExtension;
     private bool ignoreCase;
     private WhereToRemove whereTextToRemove = WhereToRemove.RemoveThisText;
     /// <summary>
@@ -40,13 +40,13 @@ public sealed class TextRemovalOptions : ISerializable
     public TextRemovalOptions(SerializationInfo info,
          StreamingContext ctxt)
     {
-        this.SetToLowercase((bool)info.GetValue(StringTable.wr(-1453176909), typeof(bool)));
+        this.SetIgnoreCase((bool)info.GetValue(StringTable.wr(-1453176909), typeof(bool)));
         this.SetWhereToRemove((WhereToRemove)info.GetValue(StringTable.wr(-1453177765), typeof(WhereToRemove)));
         this.SetEndPosition((int)info.GetValue(StringTable.wr(-1453177737), typeof(int))); 
         this.SetPositionIndex((int)info.GetValue(StringTable.wr(-1453177754), typeof(int)));
         this.SetTexts((string[])info.GetValue(StringTable.wr(-1453176937), typeof(string[])));
         this.SetStartPosition((int)info.GetValue(StringTable.wr(-1453176958), typeof(int)));
-        this.SetIsActive((bool)info.GetValue(StringTable.wr(-1453176913), typeof(bool)));
+        this.SetIncludeExtension((bool)info.GetValue(StringTable.wr(-1453176913), typeof(bool)));
     }
 
     public string[] GetTexts()
@@ -59,22 +59,22 @@ public sealed class TextRemovalOptions : ISerializable
         textToRemove = i;
     }
 
-    public bool GetIsActive()
+    public bool GetIncludeExtension()
     {
-        return isEnabled;
+        return includeExtension;
     }
 
-    public void SetIsActive(bool b)
+    public void SetIncludeExtension(bool b)
     {
-        isEnabled = b;
+        includeExtension = b;
     }
 
-    public bool GetToLowercase()
+    public bool GetIgnoreCase()
     {
         return ignoreCase;
     }
 
-    public void SetToLowercase(bool b)
+    public void SetIgnoreCase(bool b)
     {
         ignoreCase = b;
     }
@@ -115,7 +115,7 @@ public sealed class TextRemovalOptions : ISerializable
     /// </summary>
     public void ProcessText(string text)
     {
-        textToRemove = AppHelpers.SplitUniqueTerms(text, GetToLowercase());
+        textToRemove = AppHelpers.SplitUniqueTerms(text, GetIgnoreCase());
     }
 
     public WhereToRemove GetWhereToRemove()
@@ -139,7 +139,7 @@ public sealed class TextRemovalOptions : ISerializable
         info.AddValue(StringTable.wr(-1453177754), GetPositionIndex());
         info.AddValue(StringTable.wr(-1453176937), GetTexts());
         info.AddValue(StringTable.wr(-1453176958), GetStartPosition());
-        info.AddValue(StringTable.wr(-1453176909), GetToLowercase());
-        info.AddValue(StringTable.wr(-1453176913), GetIsActive());
+        info.AddValue(StringTable.wr(-1453176909), GetIgnoreCase());
+        info.AddValue(StringTable.wr(-1453176913), GetIncludeExtension());
     }   
 }

@@ -411,8 +411,8 @@ public sealed class RuleItemBuilder
 
 	private static void AddExtensionItem(PrefixedLabel options, ListView rules)
 	{
-		string description = StringTable.wr(-1453185241) + options.GetDisplayName() + StringTable.wr(-1453185192);
-		if (options.GetActive())
+		string description = StringTable.wr(-1453185241) + options.GetExtension() + StringTable.wr(-1453185192);
+		if (options.GetOverwrite())
 		{
 			description += StringTable.wr(-1453185213);
 		}
@@ -517,7 +517,7 @@ public sealed class RuleItemBuilder
 		{
 			text = text + StringTable.wr(-1453180548) + options.GetEndPosition() + StringTable.wr(-1453180772) + options.GetPositionIndex();
 		}
-		if (options.GetIsActive())
+		if (options.GetIncludeExtension())
 		{
 			text += StringTable.wr(-1453180800);
 		}
@@ -525,7 +525,7 @@ public sealed class RuleItemBuilder
 		{
 			text += StringTable.wr(-1453180763);
 		}
-		if (options.GetToLowercase())
+		if (options.GetIgnoreCase())
 		{
 			text += StringTable.wr(-1453185259);
 		}
@@ -547,9 +547,9 @@ public sealed class RuleItemBuilder
 		case InsertSettings.WhereToInsert.AfterText:
 		{
 			description += StringTable.wr(-1453180725);
-			foreach (string line in options.GetLines())
+			foreach (string term in options.GetTerms())
 			{
-				description = description + line + StringTable.wr(-1453173152);
+				description = description + term + StringTable.wr(-1453173152);
 			}
 			char[] spaces = new char[] { ' ' };
 			description = description.TrimEnd(spaces);
@@ -561,9 +561,9 @@ public sealed class RuleItemBuilder
 		case InsertSettings.WhereToInsert.BeforeText:
 		{
 			description += StringTable.wr(-1453180692);
-			foreach (string line in options.GetLines())
+			foreach (string term in options.GetTerms())
 			{
-				description = description + line + StringTable.wr(-1453173152);
+				description = description + term + StringTable.wr(-1453173152);
 			}
 			char[] spaces = new char[] { ' ' };
 			description = description.TrimEnd(spaces);
@@ -585,7 +585,7 @@ public sealed class RuleItemBuilder
 			description = description + StringTable.wr(-1453180878) + options.GetPosition() + StringTable.wr(-1453185192);
 			break;
 		}
-		if (options.GetFlag())
+		if (options.GetOverwrite())
 		{
 			description += StringTable.wr(-1453180844);
 		}

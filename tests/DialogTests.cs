@@ -27,7 +27,7 @@ public class DialogTests : SettingsRestored
             Ui.Field<TextBox>(dialog, "m_txtInsert").Text = "new";
             Ui.Field<ComboBox>(dialog, "m_cmbWhere").SelectedItem = InsertSettings.WhereToInsert.AfterText;
             Ui.Field<NumericUpDown>(dialog, "m_numPosition").Value = 3;
-            Ui.Field<TextBox>(dialog, "m_txtLines").Text = "A" + Separator + "b";
+            Ui.Field<TextBox>(dialog, "m_txtTerms").Text = "A" + Separator + "b";
             Ui.Field<CheckBox>(dialog, "m_chkOverwrite").Checked = true;
             Ui.Click(dialog, "m_okBtn");
         }));
@@ -35,8 +35,8 @@ public class DialogTests : SettingsRestored
         Assert.Equal("new", insert.GetText());
         Assert.Equal(InsertSettings.WhereToInsert.AfterText, insert.GetWhereToInsert());
         Assert.Equal(3, insert.GetPosition());
-        Assert.Equal(new[] { "a", "b" }, insert.GetLines());
-        Assert.True(insert.GetFlag());
+        Assert.Equal(new[] { "a", "b" }, insert.GetTerms());
+        Assert.True(insert.GetOverwrite());
     }
 
     [Fact]
@@ -75,8 +75,8 @@ public class DialogTests : SettingsRestored
         Assert.Equal(new[] { "x", "y" }, delete.GetTexts());
         Assert.Equal(TextRemovalOptions.WhereToRemove.RemoveAllExceptThisText, delete.GetWhereToRemove());
         Assert.Equal(new[] { 1, 2, 4 }, new[] { delete.GetStartPosition(), delete.GetEndPosition(), delete.GetPositionIndex() });
-        Assert.True(delete.GetToLowercase());
-        Assert.True(delete.GetIsActive());
+        Assert.True(delete.GetIgnoreCase());
+        Assert.True(delete.GetIncludeExtension());
     }
 
     [Fact]

@@ -43,15 +43,15 @@ public class RuleTests
         return files.Items[0].SubItems[2].Text;
     }
 
-    private static InsertSettings Insert(string text, InsertSettings.WhereToInsert where, int position = 0, string lines = null, bool overwrite = false)
+    private static InsertSettings Insert(string text, InsertSettings.WhereToInsert where, int position = 0, string terms = null, bool overwrite = false)
     {
         InsertSettings insert = new InsertSettings();
         insert.SetText(text);
         insert.SetWhereToInsert(where);
         insert.SetPosition(position);
-        if (lines != null)
-            insert.SetLinesFromText(lines.Replace("|", Separator));
-        insert.SetFlag(overwrite);
+        if (terms != null)
+            insert.SetTermsFromText(terms.Replace("|", Separator));
+        insert.SetOverwrite(overwrite);
         return insert;
     }
 
@@ -118,13 +118,13 @@ public class RuleTests
     {
         TextRemovalOptions delete = new TextRemovalOptions();
         delete.SetWhereToRemove(where);
-        delete.SetToLowercase(ignoreCase);
+        delete.SetIgnoreCase(ignoreCase);
         if (terms != null)
             delete.ProcessText(terms.Replace("|", Separator));
         delete.SetStartPosition(2);
         delete.SetEndPosition(5);
         delete.SetPositionIndex(2);
-        delete.SetIsActive(extension);
+        delete.SetIncludeExtension(extension);
         Assert.Equal(expected, NewName("abcdef.txt", delete));
     }
 
@@ -134,9 +134,9 @@ public class RuleTests
     [InlineData(InsertSettings.WhereToInsert.SpecificPosition, 4, null, true, "abcd_f.txt")]
     [InlineData(InsertSettings.WhereToInsert.BeforeText, 0, "CD|zz", false, "ab_cdef.txt")]
     [InlineData(InsertSettings.WhereToInsert.AfterText, 0, "cd", false, "abcd_ef.txt")]
-    public void InsertGoesToThePositionOrTextAndCanOverwrite(InsertSettings.WhereToInsert where, int position, string lines, bool overwrite, string expected)
+    public void InsertGoesToThePositionOrTextAndCanOverwrite(InsertSettings.WhereToInsert where, int position, string terms, bool overwrite, string expected)
     {
-        Assert.Equal(expected, NewName("abcdef.txt", Insert("_", where, position, lines, overwrite)));
+        Assert.Equal(expected, NewName("abcdef.txt", Insert("_", where, position, terms, overwrite)));
     }
 
     [Theory]
