@@ -4,18 +4,18 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// To add a tag container.
+/// To add or edit an extension rule.
 /// </summary>
 public sealed class EditItemDialog : Form
 {
     private IContainer components;
-    private TextBox tagHanlderTextBox;
-    private Label label1;
-    private CheckBox interpretNegativeNumbersAsIndecesCheckBox;
+    private TextBox extensionTextBox;
+    private Label extensionLabel;
+    private CheckBox overwriteCheckBox;
     private Button okButton;
     private Button cancelButton;
-    private AppHelpers.ItemGroup coTagType;
-    private PrefixedLabel coTagContainer;
+    private AppHelpers.ItemGroup coSelection;
+    private PrefixedLabel coExtension;
 
     /// <summary>
     /// ctor.
@@ -29,13 +29,13 @@ public sealed class EditItemDialog : Form
     /// <summary>
     /// ctor.
     /// </summary>
-    public EditItemDialog(PrefixedLabel tagContainer)
+    public EditItemDialog(PrefixedLabel extension)
     {
         InitializeComponent();
         WindowPositioner.ApplyPosition(this);
 
-        interpretNegativeNumbersAsIndecesCheckBox.Checked = tagContainer.GetOverwrite();
-        tagHanlderTextBox.Text = tagContainer.GetExtension().TrimStart('.');
+        overwriteCheckBox.Checked = extension.GetOverwrite();
+        extensionTextBox.Text = extension.GetExtension().TrimStart('.');
     }
 
     protected override void Dispose(bool disposing)
@@ -56,41 +56,41 @@ public sealed class EditItemDialog : Form
     /// </summary>
     private void InitializeComponent()
     {
-        tagHanlderTextBox = new System.Windows.Forms.TextBox();
-        label1 = new System.Windows.Forms.Label();
-        interpretNegativeNumbersAsIndecesCheckBox = new CheckBox();
+        extensionTextBox = new System.Windows.Forms.TextBox();
+        extensionLabel = new System.Windows.Forms.Label();
+        overwriteCheckBox = new CheckBox();
         okButton = new Button();
         cancelButton = new Button();
         SuspendLayout();
         // 
-        // tagHanlderTextBox
+        // extensionTextBox
         // 
-        tagHanlderTextBox.Location = new System.Drawing.Point(114, 24);
-        tagHanlderTextBox.Name = fg.dc("dGFnSGFubGVyVGV4dEJveA==");
-        tagHanlderTextBox.Size = new System.Drawing.Size(233, 20);
-        tagHanlderTextBox.TabIndex = 0;
-        tagHanlderTextBox.TextChanged += new EventHandler(TagHandlerTextBox_TextChanged);
+        extensionTextBox.Location = new System.Drawing.Point(114, 24);
+        extensionTextBox.Name = fg.dc("dGFnSGFubGVyVGV4dEJveA==");
+        extensionTextBox.Size = new System.Drawing.Size(233, 20);
+        extensionTextBox.TabIndex = 0;
+        extensionTextBox.TextChanged += new EventHandler(ExtensionTextBox_TextChanged);
         // 
-        // label1
+        // extensionLabel
         // 
-        label1.AutoSize = true;
-        label1.Location = new System.Drawing.Point(31, 21);
-        label1.Name = fg.dc("ZmlsZXNDb3VudExhYmVs");
-        label1.Size = new System.Drawing.Size(77, 26);
-        label1.TabIndex = 1;
-        label1.Text = fg.dc("VGFnIEhhbmRsZXIg4oCTIE5hbWVcRmllbGQ=");
+        extensionLabel.AutoSize = true;
+        extensionLabel.Location = new System.Drawing.Point(31, 21);
+        extensionLabel.Name = fg.dc("ZmlsZXNDb3VudExhYmVs");
+        extensionLabel.Size = new System.Drawing.Size(77, 26);
+        extensionLabel.TabIndex = 1;
+        extensionLabel.Text = fg.dc("VGFnIEhhbmRsZXIg4oCTIE5hbWVcRmllbGQ=");
         // 
-        // interpretNegativeNumbersAsIndecesCheckBox
+        // overwriteCheckBox
         // 
-        interpretNegativeNumbersAsIndecesCheckBox.AutoSize = true;
-        interpretNegativeNumbersAsIndecesCheckBox.Checked = true;
-        interpretNegativeNumbersAsIndecesCheckBox.CheckState = CheckState.Checked;
-        interpretNegativeNumbersAsIndecesCheckBox.Location = new System.Drawing.Point(114, 50);
-        interpretNegativeNumbersAsIndecesCheckBox.Name = fg.dc("Y29fc3ViZm9sZGVyc0NoZWNrQm94");
-        interpretNegativeNumbersAsIndecesCheckBox.Size = new System.Drawing.Size(158, 43);
-        interpretNegativeNumbersAsIndecesCheckBox.TabIndex = 1;
-        interpretNegativeNumbersAsIndecesCheckBox.Text = fg.dc("SW50ZXJwcmV0IG5lZ2F0aXZlIG51bWJlcnMgYXMgYmFzaWMgbmFtZXMgKDAsIDEsIC4uLik=");
-        interpretNegativeNumbersAsIndecesCheckBox.UseVisualStyleBackColor = true;
+        overwriteCheckBox.AutoSize = true;
+        overwriteCheckBox.Checked = true;
+        overwriteCheckBox.CheckState = CheckState.Checked;
+        overwriteCheckBox.Location = new System.Drawing.Point(114, 50);
+        overwriteCheckBox.Name = fg.dc("Y29fc3ViZm9sZGVyc0NoZWNrQm94");
+        overwriteCheckBox.Size = new System.Drawing.Size(158, 43);
+        overwriteCheckBox.TabIndex = 1;
+        overwriteCheckBox.Text = fg.dc("SW50ZXJwcmV0IG5lZ2F0aXZlIG51bWJlcnMgYXMgYmFzaWMgbmFtZXMgKDAsIDEsIC4uLik=");
+        overwriteCheckBox.UseVisualStyleBackColor = true;
         // 
         // okButton
         // 
@@ -121,9 +121,9 @@ public sealed class EditItemDialog : Form
         ClientSize = new System.Drawing.Size(392, 137);
         Controls.Add(cancelButton);
         Controls.Add(okButton);
-        Controls.Add(interpretNegativeNumbersAsIndecesCheckBox);
-        Controls.Add(label1);
-        Controls.Add(tagHanlderTextBox);
+        Controls.Add(overwriteCheckBox);
+        Controls.Add(extensionLabel);
+        Controls.Add(extensionTextBox);
         FormBorderStyle = FormBorderStyle.FixedToolWindow;
         Name = fg.dc("QWRkVGFnQ29udGFpbmVyRm9ybQ==");
         StartPosition = FormStartPosition.CenterScreen;
@@ -136,36 +136,36 @@ public sealed class EditItemDialog : Form
     #endregion
 
     /// <summary>
-    /// Gets the tag type.
+    /// Gets the selection.
     /// </summary>
     public AppHelpers.ItemGroup GetSelection()
     {
-        return coTagType;
+        return coSelection;
     }
 
-    public void SetSelection(AppHelpers.ItemGroup tagType)
+    public void SetSelection(AppHelpers.ItemGroup selection)
     {
-        coTagType = tagType;
+        coSelection = selection;
     }
 
     /// <summary>
-    /// Gets the tag container.
+    /// Gets the extension rule.
     /// </summary>
     public PrefixedLabel GetResult()
     {
-        return coTagContainer;
+        return coExtension;
     }
 
 
 
     private void OkButton_Click(object sender, EventArgs e)
     {
-        if (!AppHelpers.ContainsBlockedTokensOrSeparator(tagHanlderTextBox.Text) && tagHanlderTextBox.Text.Length > 0)
+        if (!AppHelpers.ContainsBlockedTokensOrSeparator(extensionTextBox.Text) && extensionTextBox.Text.Length > 0)
         {
-            PrefixedLabel tagContainer = new PrefixedLabel(tagHanlderTextBox.Text);
-            tagContainer.SetOverwrite(interpretNegativeNumbersAsIndecesCheckBox.Checked);
+            PrefixedLabel extension = new PrefixedLabel(extensionTextBox.Text);
+            extension.SetOverwrite(overwriteCheckBox.Checked);
 
-            this.coTagContainer = tagContainer;
+            this.coExtension = extension;
 
             DialogResult = DialogResult.OK;
             Close();
@@ -176,8 +176,8 @@ public sealed class EditItemDialog : Form
         }
     }
 
-    private void TagHandlerTextBox_TextChanged(object sender, EventArgs e)
+    private void ExtensionTextBox_TextChanged(object sender, EventArgs e)
     {
-        AppHelpers.StripTokensAndSeparatorWithTooltip(tagHanlderTextBox);
+        AppHelpers.StripTokensAndSeparatorWithTooltip(extensionTextBox);
     }
 } // EditItemDialog klass

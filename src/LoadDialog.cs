@@ -134,7 +134,7 @@ public sealed class LoadDialog : Form
         return coStoredObjs;
     }
 
-    public bool GetKeepOpen()
+    public bool GetIncludeSubFolders()
     {
         return coIncludeSubFolders;
     }

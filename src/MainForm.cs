@@ -127,7 +127,7 @@ public sealed class MainForm : Form
         foreach (object entry in dialog.GetLoadedItems())
         {
             if (Directory.Exists(entry.ToString()))
-                paths.AddRange(Directory.GetFiles(entry.ToString(), "*", dialog.GetKeepOpen() ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly));
+                paths.AddRange(Directory.GetFiles(entry.ToString(), "*", dialog.GetIncludeSubFolders() ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly));
             else
                 paths.Add(entry);
         }
