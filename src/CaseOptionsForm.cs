@@ -83,10 +83,9 @@ public sealed class CaseOptionsForm : Form
             caseType = CaseSettings.CaseType.FirstLetterUpperCase;
         else if(m_allFirstLetterOfEveryWordUpperCase.Checked)
             caseType = CaseSettings.CaseType.AllFirstLetterOfEveryWordUpperCase;
-        CaseSettings rno = new CaseSettings(caseType, m_chkIgnoreExt.Checked);
-        m_CaseOptions = rno;
+        m_CaseOptions = new CaseSettings(caseType, m_chkIgnoreExt.Checked);
 
-        // Setting DialogResult closes a modal dialog; Cancel needs no handler because button1
+        // Setting DialogResult closes a modal dialog; Cancel needs no handler because m_cancelBtn
         // carries DialogResult.Cancel.
         DialogResult = DialogResult.OK;
         Close();
@@ -112,7 +111,7 @@ public sealed class CaseOptionsForm : Form
     private RadioButton m_radomCase;
     private CheckBox m_chkIgnoreExt;
     private Button m_okBtn;
-    private Button button1;
+    private Button m_cancelBtn;
 
     private void InitializeComponent() {
         this.m_allLowerCase = new System.Windows.Forms.RadioButton();
@@ -124,7 +123,7 @@ public sealed class CaseOptionsForm : Form
         this.m_radomCase = new System.Windows.Forms.RadioButton();
         this.m_chkIgnoreExt = new System.Windows.Forms.CheckBox();
         this.m_okBtn = new System.Windows.Forms.Button();
-        this.button1 = new System.Windows.Forms.Button();
+        this.m_cancelBtn = new System.Windows.Forms.Button();
         this.SuspendLayout();
         // 
         // m_allLowerCase
@@ -221,24 +220,24 @@ public sealed class CaseOptionsForm : Form
         this.m_okBtn.UseVisualStyleBackColor = true;
         this.m_okBtn.Click += new System.EventHandler(this.m_okBtn_Click);
         // 
-        // button1
+        // m_cancelBtn
         // 
-        this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        this.button1.Location = new System.Drawing.Point(224, 201);
-        this.button1.Name = "button1";
-        this.button1.Size = new System.Drawing.Size(75, 23);
-        this.button1.TabIndex = 8;
-        this.button1.Text = "Cancel";
-        this.button1.UseVisualStyleBackColor = true;
+        this.m_cancelBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        this.m_cancelBtn.Location = new System.Drawing.Point(224, 201);
+        this.m_cancelBtn.Name = "button1";
+        this.m_cancelBtn.Size = new System.Drawing.Size(75, 23);
+        this.m_cancelBtn.TabIndex = 8;
+        this.m_cancelBtn.Text = "Cancel";
+        this.m_cancelBtn.UseVisualStyleBackColor = true;
         // 
         // CaseOptionsForm
         // 
         this.AcceptButton = this.m_okBtn;
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.CancelButton = this.button1;
+        this.CancelButton = this.m_cancelBtn;
         this.ClientSize = new System.Drawing.Size(392, 236);
-        this.Controls.Add(this.button1);
+        this.Controls.Add(this.m_cancelBtn);
         this.Controls.Add(this.m_okBtn);
         this.Controls.Add(this.m_chkIgnoreExt);
         this.Controls.Add(this.m_radomCase);

@@ -20,39 +20,39 @@ public sealed class ListChoiceDialog : Form
     /// <summary>
     /// Info for resume and save options
     /// </summary>
-    private Label label1;
+    private Label infoLabel;
     
     /// <summary>
     /// Resume button
     /// </summary>
-    private Button button2;
+    private Button resumeButton;
 
     /// <summary>
     /// Save and unload button
     /// </summary>
-    private Button button3;
+    private Button saveAndUnloadButton;
 
     /// <summary>
     /// Cancel button
     /// </summary>
-    private Button button1;
+    private Button cancelButton;
 
     /// <summary>
-    /// ListView of last state of tree
+    /// The file list
     /// </summary>
-    ListView lv_lastState;
+    ListView lv_fileList;
 
     /// <summary>
-    /// ListView of current state of tree
+    /// The rule list
     /// </summary>
-    ListView lv_currentState;
+    ListView lv_ruleList;
     #endregion
 
     #region Constructors
     /// <summary>
     /// Constructor of main class
     /// </summary>
-    public ListChoiceDialog(ListView states, ListView current)
+    public ListChoiceDialog(ListView fileList, ListView ruleList)
     {
         // format controls
         InitializeComponent();
@@ -62,8 +62,8 @@ public sealed class ListChoiceDialog : Form
 
         // These lists are only used by the Resume handler, which passes them to
         // StateFiles.SaveListViews.
-        this.lv_lastState = states;
-        this.lv_currentState = current;
+        this.lv_fileList = fileList;
+        this.lv_ruleList = ruleList;
     }
     #endregion
 
@@ -86,71 +86,71 @@ public sealed class ListChoiceDialog : Form
     private void InitializeComponent()
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ListChoiceDialog));
-        this.label1 = new System.Windows.Forms.Label();
-        this.button2 = new System.Windows.Forms.Button();
-        this.button3 = new System.Windows.Forms.Button();
-        this.button1 = new System.Windows.Forms.Button();
+        this.infoLabel = new System.Windows.Forms.Label();
+        this.resumeButton = new System.Windows.Forms.Button();
+        this.saveAndUnloadButton = new System.Windows.Forms.Button();
+        this.cancelButton = new System.Windows.Forms.Button();
         this.SuspendLayout();
         // 
-        // label1
+        // infoLabel
         // 
-        this.label1.Location = new System.Drawing.Point(12, 9);
-        this.label1.Name = "label1";
-        this.label1.Size = new System.Drawing.Size(182, 31);
-        this.label1.TabIndex = 0;
-        this.label1.Text = "Select what you want to do before cancel:";
+        this.infoLabel.Location = new System.Drawing.Point(12, 9);
+        this.infoLabel.Name = "label1";
+        this.infoLabel.Size = new System.Drawing.Size(182, 31);
+        this.infoLabel.TabIndex = 0;
+        this.infoLabel.Text = "Select what you want to do before cancel:";
         // 
-        // button2
+        // resumeButton
         // 
-        this.button2.Image = ((System.Drawing.Image)(resources.GetObject("Unload_Resume.png")));
-        this.button2.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.button2.Location = new System.Drawing.Point(12, 55);
-        this.button2.Name = "button2";
-        this.button2.Size = new System.Drawing.Size(182, 44);
-        this.button2.TabIndex = 1;
-        this.button2.Text = "Resume";
-        this.button2.UseVisualStyleBackColor = true;
-        this.button2.MouseLeave += new System.EventHandler(this.button2_MouseLeave);
-        this.button2.Click += new System.EventHandler(this.button2_Click);
-        this.button2.MouseMove += new System.Windows.Forms.MouseEventHandler(this.button2_MouseMove);
+        this.resumeButton.Image = ((System.Drawing.Image)(resources.GetObject("Unload_Resume.png")));
+        this.resumeButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.resumeButton.Location = new System.Drawing.Point(12, 55);
+        this.resumeButton.Name = "button2";
+        this.resumeButton.Size = new System.Drawing.Size(182, 44);
+        this.resumeButton.TabIndex = 1;
+        this.resumeButton.Text = "Resume";
+        this.resumeButton.UseVisualStyleBackColor = true;
+        this.resumeButton.MouseLeave += new System.EventHandler(this.resumeButton_MouseLeave);
+        this.resumeButton.Click += new System.EventHandler(this.resumeButton_Click);
+        this.resumeButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.resumeButton_MouseMove);
         // 
-        // button3
+        // saveAndUnloadButton
         // 
-        this.button3.Image = ((System.Drawing.Image)(resources.GetObject("Unload_SaveAndContinue.png")));
-        this.button3.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.button3.Location = new System.Drawing.Point(12, 105);
-        this.button3.Name = "button3";
-        this.button3.Size = new System.Drawing.Size(182, 44);
-        this.button3.TabIndex = 1;
-        this.button3.Text = "Save and unload";
-        this.button3.UseVisualStyleBackColor = true;
-        this.button3.MouseLeave += new System.EventHandler(this.button3_MouseLeave);
-        this.button3.Click += new System.EventHandler(this.button3_Click);
-        this.button3.MouseMove += new System.Windows.Forms.MouseEventHandler(this.button3_MouseMove);
+        this.saveAndUnloadButton.Image = ((System.Drawing.Image)(resources.GetObject("Unload_SaveAndContinue.png")));
+        this.saveAndUnloadButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.saveAndUnloadButton.Location = new System.Drawing.Point(12, 105);
+        this.saveAndUnloadButton.Name = "button3";
+        this.saveAndUnloadButton.Size = new System.Drawing.Size(182, 44);
+        this.saveAndUnloadButton.TabIndex = 1;
+        this.saveAndUnloadButton.Text = "Save and unload";
+        this.saveAndUnloadButton.UseVisualStyleBackColor = true;
+        this.saveAndUnloadButton.MouseLeave += new System.EventHandler(this.saveAndUnloadButton_MouseLeave);
+        this.saveAndUnloadButton.Click += new System.EventHandler(this.saveAndUnloadButton_Click);
+        this.saveAndUnloadButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.saveAndUnloadButton_MouseMove);
         // 
-        // button1
+        // cancelButton
         // 
-        this.button1.Image = ((System.Drawing.Image)(resources.GetObject("Unload_Cancel.png")));
-        this.button1.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.button1.Location = new System.Drawing.Point(12, 155);
-        this.button1.Name = "button1";
-        this.button1.Size = new System.Drawing.Size(182, 44);
-        this.button1.TabIndex = 1;
-        this.button1.Text = "Cancel";
-        this.button1.UseVisualStyleBackColor = true;
-        this.button1.MouseLeave += new System.EventHandler(this.button1_MouseLeave);
-        this.button1.Click += new System.EventHandler(this.button1_Click);
-        this.button1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.button1_MouseMove);
+        this.cancelButton.Image = ((System.Drawing.Image)(resources.GetObject("Unload_Cancel.png")));
+        this.cancelButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.cancelButton.Location = new System.Drawing.Point(12, 155);
+        this.cancelButton.Name = "button1";
+        this.cancelButton.Size = new System.Drawing.Size(182, 44);
+        this.cancelButton.TabIndex = 1;
+        this.cancelButton.Text = "Cancel";
+        this.cancelButton.UseVisualStyleBackColor = true;
+        this.cancelButton.MouseLeave += new System.EventHandler(this.cancelButton_MouseLeave);
+        this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
+        this.cancelButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.cancelButton_MouseMove);
         // 
         // ListChoiceDialog
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(207, 213);
-        this.Controls.Add(this.button1);
-        this.Controls.Add(this.button3);
-        this.Controls.Add(this.button2);
-        this.Controls.Add(this.label1);
+        this.Controls.Add(this.cancelButton);
+        this.Controls.Add(this.saveAndUnloadButton);
+        this.Controls.Add(this.resumeButton);
+        this.Controls.Add(this.infoLabel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
         this.MaximizeBox = false;
         this.Name = "UnloadWindow";
@@ -165,11 +165,11 @@ public sealed class ListChoiceDialog : Form
     /// <summary>
     /// Select resume option and close the window
     /// </summary>
-    private void button2_Click(object sender, EventArgs e)
+    private void resumeButton_Click(object sender, EventArgs e)
     {
         // Only this button saves the list state; Save and unload returns No, and Cancel returns
         // Cancel without writing anything.
-        StateFiles.SaveListViews(lv_lastState, lv_currentState);
+        StateFiles.SaveListViews(lv_fileList, lv_ruleList);
 
         // The caller decides what to do from this result: Yes for Resume, No for Save and unload,
         // Cancel to stay.
@@ -180,7 +180,7 @@ public sealed class ListChoiceDialog : Form
     /// <summary>
     /// Select save option and close the window
     /// </summary>
-    private void button3_Click(object sender, EventArgs e)
+    private void saveAndUnloadButton_Click(object sender, EventArgs e)
     {
         this.DialogResult = DialogResult.No;
         this.Close();
@@ -189,7 +189,7 @@ public sealed class ListChoiceDialog : Form
     /// <summary>
     /// Select cancel option and close the window
     /// </summary>
-    private void button1_Click(object sender, EventArgs e)
+    private void cancelButton_Click(object sender, EventArgs e)
     {
         this.DialogResult = DialogResult.Cancel;
         this.Close();
@@ -198,51 +198,51 @@ public sealed class ListChoiceDialog : Form
     /// <summary>
     /// Highlight resume button
     /// </summary>
-    private void button2_MouseMove(object sender, MouseEventArgs e)
+    private void resumeButton_MouseMove(object sender, MouseEventArgs e)
     {
         // MouseMove fires repeatedly while the pointer is over the button, so a new bold Font is
         // created on every move.
-        button2.Font = new Font(button2.Font, FontStyle.Bold);
+        resumeButton.Font = new Font(resumeButton.Font, FontStyle.Bold);
     }
 
     /// <summary>
     /// Unhighlight resume button
     /// </summary>
-    private void button2_MouseLeave(object sender, EventArgs e)
+    private void resumeButton_MouseLeave(object sender, EventArgs e)
     {
-        button2.Font = new Font(button2.Font, FontStyle.Regular);
+        resumeButton.Font = new Font(resumeButton.Font, FontStyle.Regular);
     }
 
     /// <summary>
     /// Highlight save button
     /// </summary>
-    private void button3_MouseMove(object sender, MouseEventArgs e)
+    private void saveAndUnloadButton_MouseMove(object sender, MouseEventArgs e)
     {
-        button3.Font = new Font(button3.Font, FontStyle.Bold);
+        saveAndUnloadButton.Font = new Font(saveAndUnloadButton.Font, FontStyle.Bold);
     }
 
     /// <summary>
     /// Unhighlight save button
     /// </summary>
-    private void button3_MouseLeave(object sender, EventArgs e)
+    private void saveAndUnloadButton_MouseLeave(object sender, EventArgs e)
     {
-        button3.Font = new Font(button3.Font, FontStyle.Regular);
+        saveAndUnloadButton.Font = new Font(saveAndUnloadButton.Font, FontStyle.Regular);
     }
 
     /// <summary>
     /// Unhighlight cancel button
     /// </summary>
-    private void button1_MouseLeave(object sender, EventArgs e)
+    private void cancelButton_MouseLeave(object sender, EventArgs e)
     {
-        button1.Font = new Font(button1.Font, FontStyle.Regular);
+        cancelButton.Font = new Font(cancelButton.Font, FontStyle.Regular);
     }
 
     /// <summary>
     /// Highlight cancel button
     /// </summary>
-    private void button1_MouseMove(object sender, MouseEventArgs e)
+    private void cancelButton_MouseMove(object sender, MouseEventArgs e)
     {
-        button1.Font = new Font(button1.Font, FontStyle.Bold);
+        cancelButton.Font = new Font(cancelButton.Font, FontStyle.Bold);
     }
     #endregion
 }

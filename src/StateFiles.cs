@@ -10,7 +10,7 @@ using System.Windows.Forms;
 public sealed class StateFiles
 {
     /// <summary>
-    /// To save a list of files or folders to a .bin file.
+    /// To save a list to a .bin file.
     /// </summary>
     public static void SaveArray(object[] settings)
     {
@@ -52,9 +52,9 @@ public sealed class StateFiles
     }
 
     /// <summary>
-    /// To save filters.
+    /// To save a list of files.
     /// </summary>
-    public static void SaveSnapshot(object[] filters)
+    public static void SaveSnapshot(object[] paths)
     {
         SaveFileDialog sfd = new SaveFileDialog();
         sfd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
@@ -64,13 +64,13 @@ public sealed class StateFiles
         {
             Stream stream = File.Open(sfd.FileName, FileMode.Create);
             BinaryFormatter bformatter = new BinaryFormatter();
-            bformatter.Serialize(stream, filters);
+            bformatter.Serialize(stream, paths);
             stream.Close();
         }
     }
 
     /// <summary>
-    /// To open filters.
+    /// To load a saved list of files.
     /// </summary>
     public static object[] LoadSnapshot()
     {
@@ -94,34 +94,34 @@ public sealed class StateFiles
     }
 
     /// <summary>
-    /// To save the tag handlers to a .bin file.
+    /// To save the file list and the rule list to a .bin file.
     /// </summary>
-    public static void SaveListViews(ListView audioTagHanldersListView, ListView pictureTagHandlerListView)
+    public static void SaveListViews(ListView fileListView, ListView ruleListView)
     {
-        if (audioTagHanldersListView.Items.Count > 0 || pictureTagHandlerListView.Items.Count > 0)
+        if (fileListView.Items.Count > 0 || ruleListView.Items.Count > 0)
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Title = fg.dc("U2F2ZSBUYWcgSGFuZGxlclBhaXJzLi4u");
             sfd.Filter = fg.dc("QmluYXJ5IGZpbGVzICguYmluKXwqLmJpbnxBbGwgRmlsZXMgKCouKil8Ki4q");
 
-            object[] audio = new object[audioTagHanldersListView.Items.Count];
-            object[] picture = new object[pictureTagHandlerListView.Items.Count];
+            object[] files = new object[fileListView.Items.Count];
+            object[] rules = new object[ruleListView.Items.Count];
 
-            for (int i = 0; i < audioTagHanldersListView.Items.Count; i++)
+            for (int i = 0; i < fileListView.Items.Count; i++)
             {
-                audio[i] = audioTagHanldersListView.Items[i].Tag;
+                files[i] = fileListView.Items[i].Tag;
             }
 
-            for (int i = 0; i < pictureTagHandlerListView.Items.Count; i++)
+            for (int i = 0; i < ruleListView.Items.Count; i++)
             {
-                picture[i] = ((ItemRecord)pictureTagHandlerListView.Items[i]).GetSettings();
+                rules[i] = ((ItemRecord)ruleListView.Items[i]).GetSettings();
             }
 
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 Stream stream = File.Open(sfd.FileName, FileMode.Create);
                 BinaryFormatter bformatter = new BinaryFormatter();
-                bformatter.Serialize(stream, new object[] { audio, picture });
+                bformatter.Serialize(stream, new object[] { files, rules });
                 stream.Close();
             }
         }
@@ -132,9 +132,9 @@ public sealed class StateFiles
     }
 
     /// <summary>
-    /// To load a list of tag handler pairs that was saved to a .bin file.
+    /// To load the file list and the rule list that were saved to a .bin file.
     /// </summary>
-    public static void LoadListViews(ListView audioTagHanldersListView, ListView pictureTagHandlerListView)
+    public static void LoadListViews(ListView fileListView, ListView ruleListView)
     {
         OpenFileDialog ofd = new OpenFileDialog();
         ofd.Title = fg.dc("TG9hZCBUYWcgSGFuZGxlclBhaXJzLi4u");
@@ -150,14 +150,14 @@ public sealed class StateFiles
                 objs = (object[])bformatter.Deserialize(stream);
             }
 
-            audioTagHanldersListView.Items.Clear();
-            pictureTagHandlerListView.Items.Clear();
+            fileListView.Items.Clear();
+            ruleListView.Items.Clear();
 
-            AppHelpers.AddDroppedFiles((object[])objs[0], audioTagHanldersListView);
+            AppHelpers.AddDroppedFiles((object[])objs[0], fileListView);
 
             foreach (object obj in ((object[])objs[1]))
             {
-                RuleItemBuilder.AddRuleItem(obj, pictureTagHandlerListView);
+                RuleItemBuilder.AddRuleItem(obj, ruleListView);
             }
         }
     }

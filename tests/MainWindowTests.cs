@@ -150,7 +150,7 @@ public class MainWindowTests : SettingsRestored
         Ui.Call(form, "m_fileList_DragDrop", Ui.Drop(paths));
         RuleItemBuilder.AddRuleItem(new PrefixedLabel("md"), Rules(form));
 
-        Ui.Answer(form.Close, dialog => Ui.Click(dialog, "button3"));
+        Ui.Answer(form.Close, dialog => Ui.Click(dialog, "saveAndUnloadButton"));
 
         Assert.True(form.IsDisposed);
         Assert.True(File.Exists(Path.ChangeExtension(paths[0], ".md")));
