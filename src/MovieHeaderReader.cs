@@ -98,7 +98,7 @@ public sealed class MovieHeaderReader
     {
         // The reads must stay in file order, because each one advances the shared offset.
         ReadSignature();
-        version = readChar();
+        version = ReadByte();
         // Skips the 4-byte file length field.
         SkipFileLength();
         if (isCompressed)
@@ -110,7 +110,7 @@ public sealed class MovieHeaderReader
 
     private void ReadSignature()
     {
-        byte signature = readChar();
+        byte signature = ReadByte();
 
         if (signature == 'C')
         {
@@ -122,16 +122,16 @@ public sealed class MovieHeaderReader
         if (signature != 'F' && signature != 'C')
             hasErrors = true;
 
-        if (readChar() != 'W') { hasErrors = true; }
-        if (readChar() != 'S') { hasErrors = true; }
+        if (ReadByte() != 'W') { hasErrors = true; }
+        if (ReadByte() != 'S') { hasErrors = true; }
     }
 
     private void ReadBitStream()
     {
-        int aux = readChar();
+        int aux = ReadByte();
         // The top 5 bits of the first byte give the bit width of each of the four rectangle
         // fields.
-        int pad = aux >> 3;
+        int fieldBits = aux >> 3;
         // The low 3 bits are shifted to the top of the byte, so 2 bits remain after the current
         // bit before the next byte is needed.
         aux &= 7;
@@ -141,10 +141,10 @@ public sealed class MovieHeaderReader
         for (int i = 0; i < 4; i++)
         {
             int x = 0;
-            for (int j = 0; j < pad; j++)
+            for (int j = 0; j < fieldBits; j++)
             {
                 if ((aux & 128) == 128)
-                    x = x + (1 << (pad - j - 1));
+                    x = x + (1 << (fieldBits - j - 1));
 
                 aux = aux << 1;
                 aux = aux & 255;
@@ -152,7 +152,7 @@ public sealed class MovieHeaderReader
 
                 if (bitsLeft < 0)
                 {
-                    aux = readChar();
+                    aux = ReadByte();
                     bitsLeft = 7;
                 }
             }
@@ -180,13 +180,13 @@ public sealed class MovieHeaderReader
 
     private void ReadFrameRate()
     {
-        int x = readChar();
+        int fraction = ReadByte();
 
-        frameRate = readChar();
+        frameRate = ReadByte();
 
         // The fraction byte counts 256ths of a frame; the rate is rounded to a whole frame, so
         // a fraction of 248 and an integer of 29 (29.97) gives 30.
-        frameRate += (x + 128) / 256;
+        frameRate += (fraction + 128) / 256;
     }
 
     private void ReadFrameCount()
@@ -194,17 +194,17 @@ public sealed class MovieHeaderReader
         for (int i = 0; i < 2; i++)
         {
             // The frame count is little-endian: low byte first, then the high byte shifted by 8.
-            frameCount = frameCount + (readChar() << (8 * i));
+            frameCount = frameCount + (ReadByte() << (8 * i));
         }
     }
 
     private void SkipFileLength()
     {
-        readChar();
-        readChar();
+        ReadByte();
+        ReadByte();
 
-        readChar();
-        readChar();
+        ReadByte();
+        ReadByte();
     }
 
     /// <summary>
@@ -222,7 +222,7 @@ public sealed class MovieHeaderReader
         offset = 0;
     }
 
-    private byte readChar()
+    private byte ReadByte()
     {
         // A file shorter than the header throws IndexOutOfRangeException.
         byte returnValue = m_fileData[offset];

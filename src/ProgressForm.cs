@@ -15,7 +15,7 @@ public sealed class ProgressForm : Form
     /// <summary>
     /// Value runs 0 to 100 and back to 0; at 30 ms per tick, one sweep takes about 3 seconds.
     /// </summary>
-    private void timer1_Tick(object sender, EventArgs e) {
+    private void m_timer_Tick(object sender, EventArgs e) {
         if (percent > 100)
             percent = 0;
         if (percent <= 100) {
@@ -27,7 +27,7 @@ public sealed class ProgressForm : Form
     private System.ComponentModel.IContainer components = null;
     private ProgressBar m_progressBar;
     private Label m_StatusLable;
-    private Timer timer1;
+    private Timer m_timer;
 
     protected override void Dispose(bool disposing) {
         if (disposing && (components != null)) {
@@ -40,7 +40,7 @@ public sealed class ProgressForm : Form
         this.components = new System.ComponentModel.Container();
         this.m_progressBar = new System.Windows.Forms.ProgressBar();
         this.m_StatusLable = new System.Windows.Forms.Label();
-        this.timer1 = new System.Windows.Forms.Timer(this.components);
+        this.m_timer = new System.Windows.Forms.Timer(this.components);
         this.SuspendLayout();
         // 
         // m_progressBar
@@ -59,11 +59,11 @@ public sealed class ProgressForm : Form
         this.m_StatusLable.TabIndex = 1;
         this.m_StatusLable.Text = "Checking for updates";
         // 
-        // timer1
+        // m_timer
         // 
-        this.timer1.Enabled = true;
-        this.timer1.Interval = 30;
-        this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+        this.m_timer.Enabled = true;
+        this.m_timer.Interval = 30;
+        this.m_timer.Tick += new System.EventHandler(this.m_timer_Tick);
         // 
         // ProgressForm
         // 

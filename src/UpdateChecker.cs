@@ -12,8 +12,8 @@ public sealed class UpdateChecker
 {
     public UpdateChecker()
     {
-        Thread threadchekForUpdates = new Thread(entry);
-        threadchekForUpdates.Start();
+        Thread threadCheckForUpdates = new Thread(entry);
+        threadCheckForUpdates.Start();
     }
 
     void entry()
@@ -36,13 +36,13 @@ public sealed class UpdateChecker
                 result = reader.ReadToEnd();
             }
 
-            string yearNewVersion = result.Substring(result.IndexOf("<subtitle>") + 10, result.IndexOf("</subtitle>") - 10 - result.IndexOf("<subtitle>"));
-            string txt = result.Substring(result.IndexOf("/project/downloads/PelnoRo_Setup_") + 33, result.IndexOf(".exe</id>") - 33 - result.IndexOf("/project/downloads/PelnoRo_Setup_"));
+            string latestVersion = result.Substring(result.IndexOf("<subtitle>") + 10, result.IndexOf("</subtitle>") - 10 - result.IndexOf("<subtitle>"));
+            string setupVersion = result.Substring(result.IndexOf("/project/downloads/PelnoRo_Setup_") + 33, result.IndexOf(".exe</id>") - 33 - result.IndexOf("/project/downloads/PelnoRo_Setup_"));
 
             string currentVersion = System.Reflection.Assembly.LoadFile(Application.StartupPath + "\\PelnoRo.exe").GetName().Version.ToString();
-            if (yearNewVersion != currentVersion)
+            if (latestVersion != currentVersion)
             {
-                MessageDialog newVersion = new MessageDialog(yearNewVersion, txt);
+                MessageDialog newVersion = new MessageDialog(latestVersion, setupVersion);
                 newVersion.ShowDialog();
                 newVersion.BringToFront();
             }

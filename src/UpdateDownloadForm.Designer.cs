@@ -32,7 +32,7 @@ sealed partial class UpdateDownloadForm
         this.lblResult = new System.Windows.Forms.Label();
         this.pnlLink = new System.Windows.Forms.Panel();
         this.lnklblUrl = new System.Windows.Forms.LinkLabel();
-        this.linkLabel1 = new System.Windows.Forms.Label();
+        this.lblVisitSite = new System.Windows.Forms.Label();
         this.pnlLink.SuspendLayout();
         this.SuspendLayout();
         // 
@@ -74,7 +74,7 @@ sealed partial class UpdateDownloadForm
         // 
         this.pnlLink.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         this.pnlLink.Controls.Add(this.lnklblUrl);
-        this.pnlLink.Controls.Add(this.linkLabel1);
+        this.pnlLink.Controls.Add(this.lblVisitSite);
         this.pnlLink.Location = new System.Drawing.Point(9, 109);
         this.pnlLink.Name = "pnlLink";
         this.pnlLink.Size = new System.Drawing.Size(430, 34);
@@ -89,16 +89,16 @@ sealed partial class UpdateDownloadForm
         this.lnklblUrl.TabIndex = 1;
         this.lnklblUrl.TabStop = true;
         this.lnklblUrl.Text = "http://downloads.example/downloads";
-        this.lnklblUrl.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+        this.lnklblUrl.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnklblUrl_LinkClicked);
         // 
-        // linkLabel1
+        // lblVisitSite
         // 
-        this.linkLabel1.AutoSize = true;
-        this.linkLabel1.Location = new System.Drawing.Point(62, 0);
-        this.linkLabel1.Name = "linkLabel1";
-        this.linkLabel1.Size = new System.Drawing.Size(304, 13);
-        this.linkLabel1.TabIndex = 0;
-        this.linkLabel1.Text = "Visit our site:still this afternoon or tonight the latest version will be online";
+        this.lblVisitSite.AutoSize = true;
+        this.lblVisitSite.Location = new System.Drawing.Point(62, 0);
+        this.lblVisitSite.Name = "linkLabel1";
+        this.lblVisitSite.Size = new System.Drawing.Size(304, 13);
+        this.lblVisitSite.TabIndex = 0;
+        this.lblVisitSite.Text = "Visit our site:still this afternoon or tonight the latest version will be online";
         // 
         // NewVersion
         // 
@@ -130,6 +130,6 @@ sealed partial class UpdateDownloadForm
     private System.Windows.Forms.Button btnCancel;
     private System.Windows.Forms.Label lblResult;
     private System.Windows.Forms.Panel pnlLink;
-    private System.Windows.Forms.Label linkLabel1;
+    private System.Windows.Forms.Label lblVisitSite;
     private System.Windows.Forms.LinkLabel lnklblUrl;
 }

@@ -90,7 +90,7 @@ public sealed partial class UpdateDownloadForm : Form
     /// <summary>
     /// Opens the download site.
     /// </summary>
-    private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    private void lnklblUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         Thread threadOpenURL = new Thread(OpenURL);
         threadOpenURL.Start(e.Link.LinkData.ToString());
