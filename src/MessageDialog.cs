@@ -12,8 +12,7 @@ public sealed class MessageDialog : Form
 
         // LoadFile reads the executable from the startup folder and throws if that file is absent
         // or cannot be loaded.
-        Object assemblyResult = System.Reflection.Assembly.LoadFile(Application.StartupPath + "\\" + "PelnoRo.exe").GetName().Version;
-        m_VersionLabel.Text += assemblyResult;
+        m_VersionLabel.Text += System.Reflection.Assembly.LoadFile(Application.StartupPath + "\\" + "PelnoRo.exe").GetName().Version;
         m_LinkLabel.Text += linkValue;
         m_UpdateMessage.Text = message;
         WindowPositioner.ApplyPosition(this);

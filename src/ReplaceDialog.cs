@@ -263,10 +263,9 @@ public sealed class ReplaceDialog : Form
     /// </summary>
     private void radNth_CheckedChanged(object sender, EventArgs e)
     {
-        Control[] nthControls = new Control[] { txtNth };
         // The Nth textbox starts disabled in the designer and is enabled only while the Nth option
         // is checked.
-        AppHelpers.SetControlsEnabled(nthControls, this.radNth.Checked);
+        AppHelpers.SetControlsEnabled(new Control[] { txtNth }, this.radNth.Checked);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 /// </summary>
 public sealed class RenamePreviewBuilder
 {
-	private delegate void UpdateItemDelegate(string p0, Color p1, Font p2, int p3);
+	private delegate void UpdateItemDelegate(string text, Color color, Font font, int index);
 
 	private ListView fileList;
 
@@ -143,11 +143,7 @@ public sealed class RenamePreviewBuilder
 	{
 		if (this.fileList.InvokeRequired)
 		{
-			RenamePreviewBuilder.UpdateItemDelegate callback = new RenamePreviewBuilder.UpdateItemDelegate(this.UpdateItem);
-			ListView target = this.fileList;
-			RenamePreviewBuilder.UpdateItemDelegate method = callback;
-			object[] args = new object[]{ text, color, font, index };
-			target.Invoke(method, args);
+			this.fileList.Invoke(new UpdateItemDelegate(this.UpdateItem), new object[] { text, color, font, index });
 			return;
 		}
 		this.fileList.Items[index].SubItems[2].Text = text;
@@ -170,8 +166,7 @@ public sealed class RenamePreviewBuilder
 	/// </summary>
 	private bool IsReservedName(string name)
 	{
-		string[] array = this.reservedNames;
-		foreach (string reserved in array)
+		foreach (string reserved in this.reservedNames)
 		{
 			if (reserved.ToLower() == name.ToLower())
 			{
@@ -316,8 +311,7 @@ public sealed class RuleItemBuilder
 	private static void AddNumberingItem(NumberingOptions options, ListView rules)
 	{
 		// The row text is built from fixed pieces in order; each option only appends to it.
-		object[] array = new object[]{ StringTable.wr(-1453185568), options.Start, StringTable.wr(-1453185784), options.Step, StringTable.wr(-1453172174) };
-		string description = string.Concat(array);
+		string description = string.Concat(StringTable.wr(-1453185568), options.Start, StringTable.wr(-1453185784), options.Step, StringTable.wr(-1453172174));
 		if (options.Origin == NumberingOptions.IncrementalFrom.AlphabeticOrder)
 		{
 			description += StringTable.wr(-1453185733);
@@ -366,10 +360,8 @@ public sealed class RuleItemBuilder
 		}
 		// Trims the trailing separator left by the loop: spaces first, then the comma, so "a, b, "
 		// becomes "a, b".
-		char[] spaces = new char[] { ' ' };
-		description = description.TrimEnd(spaces);
-		char[] commas = new char[] { ',' };
-		description = description.TrimEnd(commas);
+		description = description.TrimEnd(' ');
+		description = description.TrimEnd(',');
 		description = description + StringTable.wr(-1453185956) + options.Replace + StringTable.wr(-1453185971);
 		if (options.ReplaceType == ReplaceOptions.HowToReplace.AllOccurrences)
 		{
@@ -486,10 +478,8 @@ public sealed class RuleItemBuilder
 			{
 				text = text + found + StringTable.wr(-1453173152);
 			}
-			char[] spaces = new char[] { ' ' };
-			text = text.TrimEnd(spaces);
-			char[] commas = new char[] { ',' };
-			text = text.TrimEnd(commas);
+			text = text.TrimEnd(' ');
+			text = text.TrimEnd(',');
 			text += StringTable.wr(-1453185192);
 		}
 		else if (options.GetWhereToRemove() == TextRemovalOptions.WhereToRemove.RemoveAllExceptThisText)
@@ -499,10 +489,8 @@ public sealed class RuleItemBuilder
 			{
 				text = text + kept + StringTable.wr(-1453173152);
 			}
-			char[] spaces = new char[] { ' ' };
-			text = text.TrimEnd(spaces);
-			char[] commas = new char[] { ',' };
-			text = text.TrimEnd(commas);
+			text = text.TrimEnd(' ');
+			text = text.TrimEnd(',');
 			text += StringTable.wr(-1453185192);
 		}
 		else if (options.GetWhereToRemove() == TextRemovalOptions.WhereToRemove.AfterPosition)
@@ -551,10 +539,8 @@ public sealed class RuleItemBuilder
 			{
 				description = description + term + StringTable.wr(-1453173152);
 			}
-			char[] spaces = new char[] { ' ' };
-			description = description.TrimEnd(spaces);
-			char[] commas = new char[] { ',' };
-			description = description.TrimEnd(commas);
+			description = description.TrimEnd(' ');
+			description = description.TrimEnd(',');
 			description += StringTable.wr(-1453185192);
 			break;
 		}
@@ -565,10 +551,8 @@ public sealed class RuleItemBuilder
 			{
 				description = description + term + StringTable.wr(-1453173152);
 			}
-			char[] spaces = new char[] { ' ' };
-			description = description.TrimEnd(spaces);
-			char[] commas = new char[] { ',' };
-			description = description.TrimEnd(commas);
+			description = description.TrimEnd(' ');
+			description = description.TrimEnd(',');
 			description += StringTable.wr(-1453185192);
 			break;
 		}
@@ -694,23 +678,19 @@ public sealed class TemplatePickerForm : Form
 	/// </summary>
 	private void FillKeys()
 	{
-		string[] fileInfoKeys = AppHelpers.FileInfoKeys;
-		foreach (string key in fileInfoKeys)
+		foreach (string key in AppHelpers.FileInfoKeys)
 		{
 			this.keyComboBox.Items.Add(key);
 		}
-		string[] mediaInfoKeys = AppHelpers.MediaInfoKeys;
-		foreach (string key in mediaInfoKeys)
+		foreach (string key in AppHelpers.MediaInfoKeys)
 		{
 			this.keyComboBox.Items.Add(key);
 		}
-		string[] exifTagKeys = AppHelpers.ExifTagKeys;
-		foreach (string key in exifTagKeys)
+		foreach (string key in AppHelpers.ExifTagKeys)
 		{
 			this.keyComboBox.Items.Add(key);
 		}
-		string[] ignoredTagKeys = AppHelpers.MovieKeys;
-		foreach (string key in ignoredTagKeys)
+		foreach (string key in AppHelpers.MovieKeys)
 		{
 			this.keyComboBox.Items.Add(key);
 		}
