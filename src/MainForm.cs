@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
-/// The main window: the file list, the rule list and the menus that run the program's jobs.
+/// The main window: the file list, the rule list and the menus.
 /// </summary>
 public sealed class MainForm : Form
 {

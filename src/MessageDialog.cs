@@ -36,7 +36,7 @@ public sealed class MessageDialog : Form
         Close();
     }
 
-    private void AboutDlg_Shown(Object sender, EventArgs e) {
+    private void MessageDialog_Shown(Object sender, EventArgs e) {
         DownloadBtn.Focus();
     }
 
@@ -129,7 +129,7 @@ public sealed class MessageDialog : Form
         this.Name = "AboutDlg";
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = "Update.Available";
-        this.Shown += new System.EventHandler(this.AboutDlg_Shown);
+        this.Shown += new System.EventHandler(this.MessageDialog_Shown);
         this.ResumeLayout(false);
         this.PerformLayout();
 

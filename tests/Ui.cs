@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Drives the program's windows from a test: each window a job opens is answered in turn by a
+/// Drives the program's windows from a test: each window an action opens is answered in turn by a
 /// timer on the test's thread, and the windows' fields and handlers are reached by name.
 /// </summary>
 static class Ui
@@ -17,9 +17,9 @@ static class Ui
     public static readonly string SettingsPath = Path.Combine(Application.StartupPath, "Settings.ini");
 
     /// <summary>
-    /// Runs the job; each window it opens gets the next answer, which must close it.
+    /// Runs the action; each window it opens gets the next answer, which must close it.
     /// </summary>
-    public static void Answer(Action job, params Action<Form>[] answers)
+    public static void Answer(Action action, params Action<Form>[] answers)
     {
         Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
         HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -35,7 +35,7 @@ static class Ui
                     newest.BeginInvoke(queue.Dequeue(), newest);
             };
             timer.Start();
-            job();
+            action();
         }
         Assert.Empty(queue);
     }
@@ -107,7 +107,7 @@ static class Ui
 }
 
 /// <summary>
-/// Restores the shipped settings file after each test, since the jobs write to it.
+/// Restores the shipped settings file after each test, since the program writes to it.
 /// </summary>
 public abstract class SettingsRestored : IDisposable
 {
