@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The rule dialogs that the first commit lacked, opened as the Rules menu opens them, and the
-/// About box.
+/// The rule dialogs, opened as the Rules menu opens them, and the About box.
 /// </summary>
 public class DialogTests : SettingsRestored
 {
