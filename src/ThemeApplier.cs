@@ -16,7 +16,7 @@ public sealed class ThemeApplier
         if (control.GetType() == typeof(MenuStrip))
         {
             ((MenuStrip)control).RenderMode = ToolStripRenderMode.Professional;
-            control.BackColor = Color.FromArgb(158, 190, 245);
+            ((MenuStrip)control).BackColor = Color.FromArgb(158, 190, 245);
         }
         // Buttons get the general colour first, then this lighter colour and a flat style, so this
         // block has to stay after the general one.
